@@ -30,6 +30,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             SystemBaseForm form;
             switch (args[0])
             {
+                case "frmAdjustManageVouch": form = new frmAdjustManageVouch(); break;
                 case "frmDoAdjustPrice": form = new frmDoAdjustPrice(int.Parse(arg)); break;
                 default: return null;
             }

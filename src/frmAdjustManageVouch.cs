@@ -371,16 +371,16 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 }
                 // A row whose ten after-adjustment cells equal their before-adjustment cells
                 // changes no price, so it is dropped rather than saved.
-                if ((advBandedGridView1.GetRowCellValue(i, colOutPrice.FieldName) == advBandedGridView1.GetRowCellValue(i, colOutPrice_f.FieldName))
-                    && (advBandedGridView1.GetRowCellValue(i, colSalePrice.FieldName) == advBandedGridView1.GetRowCellValue(i, colSalePrice_f.FieldName))
-                    && (advBandedGridView1.GetRowCellValue(i, colPrice1.FieldName) == advBandedGridView1.GetRowCellValue(i, colPrice1_f.FieldName))
-                    && (advBandedGridView1.GetRowCellValue(i, colPrice2.FieldName) == advBandedGridView1.GetRowCellValue(i, colPrice2_f.FieldName))
-                    && (advBandedGridView1.GetRowCellValue(i, colPrice3.FieldName) == advBandedGridView1.GetRowCellValue(i, colPrice3_f.FieldName))
-                    && (advBandedGridView1.GetRowCellValue(i, colPrice4.FieldName) == advBandedGridView1.GetRowCellValue(i, colPrice4_f.FieldName))
-                    && (advBandedGridView1.GetRowCellValue(i, colPrice5.FieldName) == advBandedGridView1.GetRowCellValue(i, colPrice5_f.FieldName))
-                    && (advBandedGridView1.GetRowCellValue(i, colPrice6.FieldName) == advBandedGridView1.GetRowCellValue(i, colPrice6_f.FieldName))
-                    && (advBandedGridView1.GetRowCellValue(i, colPrice7.FieldName) == advBandedGridView1.GetRowCellValue(i, colPrice7_f.FieldName))
-                    && (advBandedGridView1.GetRowCellValue(i, colPrice8.FieldName) == advBandedGridView1.GetRowCellValue(i, colPrice8_f.FieldName)))
+                if (Equals(advBandedGridView1.GetRowCellValue(i, colOutPrice.FieldName), advBandedGridView1.GetRowCellValue(i, colOutPrice_f.FieldName))
+                    && Equals(advBandedGridView1.GetRowCellValue(i, colSalePrice.FieldName), advBandedGridView1.GetRowCellValue(i, colSalePrice_f.FieldName))
+                    && Equals(advBandedGridView1.GetRowCellValue(i, colPrice1.FieldName), advBandedGridView1.GetRowCellValue(i, colPrice1_f.FieldName))
+                    && Equals(advBandedGridView1.GetRowCellValue(i, colPrice2.FieldName), advBandedGridView1.GetRowCellValue(i, colPrice2_f.FieldName))
+                    && Equals(advBandedGridView1.GetRowCellValue(i, colPrice3.FieldName), advBandedGridView1.GetRowCellValue(i, colPrice3_f.FieldName))
+                    && Equals(advBandedGridView1.GetRowCellValue(i, colPrice4.FieldName), advBandedGridView1.GetRowCellValue(i, colPrice4_f.FieldName))
+                    && Equals(advBandedGridView1.GetRowCellValue(i, colPrice5.FieldName), advBandedGridView1.GetRowCellValue(i, colPrice5_f.FieldName))
+                    && Equals(advBandedGridView1.GetRowCellValue(i, colPrice6.FieldName), advBandedGridView1.GetRowCellValue(i, colPrice6_f.FieldName))
+                    && Equals(advBandedGridView1.GetRowCellValue(i, colPrice7.FieldName), advBandedGridView1.GetRowCellValue(i, colPrice7_f.FieldName))
+                    && Equals(advBandedGridView1.GetRowCellValue(i, colPrice8.FieldName), advBandedGridView1.GetRowCellValue(i, colPrice8_f.FieldName)))
                     advBandedGridView1.DeleteRow(i);
 
             }

@@ -94,12 +94,19 @@ namespace DevExpress.XtraGrid
                 AutoGenerateColumns = false,
                 AllowUserToAddRows = false,
                 AllowUserToDeleteRows = false,
-                RowHeadersWidth = 24,
-                EditMode = DataGridViewEditMode.EditOnEnter
+                RowHeadersWidth = 24
             };
             Controls.Add(m_Grid);
             m_Grid.DataError += (s, e) => e.ThrowException = false;
             m_Grid.CellValueChanged += OnCellValueChanged;
+            m_Grid.CellFormatting += (s, e) =>
+            {
+                GridColumn col = e.ColumnIndex < 0 ? null : m_Grid.Columns[e.ColumnIndex].Tag as GridColumn;
+                RepositoryItemLookUpEdit lookup = col == null ? null : col.ColumnEdit as RepositoryItemLookUpEdit;
+                if (lookup == null || e.Value == null || e.Value is DBNull) return;
+                e.Value = lookup.GetDisplayText(e.Value);
+                e.FormattingApplied = true;
+            };
             m_Grid.CurrentCellDirtyStateChanged += (s, e) =>
             {
                 if (m_Grid.IsCurrentCellDirty && m_Grid.CurrentCell is DataGridViewComboBoxCell)
@@ -163,13 +170,13 @@ namespace DevExpress.XtraGrid
             m_Pushing = true;
             try
             {
+                EndEdit();
                 m_Grid.DataSource = null;
                 m_Grid.Columns.Clear();
                 GridView view = m_MainView as GridView;
                 if (view == null) return;
-                foreach (GridColumn col in view.Columns) m_Grid.Columns.Add(MakeColumn(col));
-                int order = 0;
-                foreach (GridColumn col in view.VisibleColumns) FindColumn(col).DisplayIndex = order++;
+                List<GridColumn> shown = view.VisibleColumns.ToList();
+                foreach (GridColumn col in shown.Concat(view.Columns.Except(shown))) m_Grid.Columns.Add(MakeColumn(col));
                 m_Grid.ReadOnly = !view.OptionsBehavior.Editable;
                 m_Grid.DataSource = m_DataSource;
             }
@@ -235,7 +242,16 @@ namespace DevExpress.XtraGrid
             try { m_Grid.CurrentCell = m_Grid.Rows[row].Cells[c.Index]; } catch (InvalidOperationException) { }
         }
 
-        internal void EndEdit() { if (m_Grid.IsCurrentCellInEditMode) m_Grid.EndEdit(); }
+        /// <summary>Posts the cell being edited (an untouched one keeps its value) and leaves no cell current.</summary>
+        internal void EndEdit()
+        {
+            if (m_Grid.IsCurrentCellInEditMode)
+            {
+                if (!m_Grid.IsCurrentCellDirty) m_Grid.CancelEdit();
+                m_Grid.EndEdit();
+            }
+            try { m_Grid.CurrentCell = null; } catch (ArgumentOutOfRangeException) { }
+        }
 
         private void OnGridKey(KeyEventArgs e)
         {
@@ -250,7 +266,21 @@ namespace DevExpress.XtraGrid
             GridView view = m_MainView as GridView;
             GridColumn col = m_Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             if (view == null || col == null) return;
-            object value = m_Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            DataGridViewCell cell = m_Grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
+            object value = cell.Value;
+            // The drop-down commits the text the user chose: the lookup cell stores that row's ValueMember.
+            RepositoryItemLookUpEdit lookup = col.ColumnEdit as RepositoryItemLookUpEdit;
+            if (lookup != null && value != null && lookup.GetDataSourceRowIndex(lookup.ValueMember, value) < 0)
+            {
+                int i = lookup.GetDataSourceRowIndex(lookup.DisplayMember, value);
+                if (i >= 0)
+                {
+                    value = lookup.GetDataSourceValue(lookup.ValueMember, i);
+                    m_Pushing = true;
+                    cell.Value = value;
+                    m_Pushing = false;
+                }
+            }
             using (BaseEdit editor = InPlaceEditor(col, value)) { }
             view.RaiseCellValueChanged(e.RowIndex, col, value);
         }
@@ -272,6 +302,7 @@ namespace DevExpress.XtraGrid
             ctl.Tag = "hooked";
             ctl.KeyDown += (s, k) =>
             {
+                if (ctl is ComboBox && ((ComboBox)ctl).DroppedDown) return;
                 GridColumn col = m_Grid.CurrentCell == null ? null : m_Grid.Columns[m_Grid.CurrentCell.ColumnIndex].Tag as GridColumn;
                 if (col != null && col.ColumnEdit != null)
                 {
@@ -600,7 +631,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (GridControl == null) return;
             GridControl.EndEdit();
             BindingSource bs = GridControl.DataSource as BindingSource;
-            if (bs != null) { bs.AddNew(); bs.EndEdit(); }
+            DataView rows = (bs != null ? bs.List : List) as DataView;
+            if (rows != null) rows.Table.Rows.Add(rows.Table.NewRow());
             else
             {
                 IBindingList l = List as IBindingList;
@@ -701,9 +733,12 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBandCollection Children { get; private set; }
         public BandedGridColumnCollection Columns { get; private set; }
 
+        /// <summary>The band's columns, those of several rows side by side (position first, then row), then its children's.</summary>
         internal IEnumerable<BandedGridColumn> AllColumns()
         {
-            return Columns.Concat(Children.SelectMany(b => b.AllColumns()));
+            return Columns.Select(c => new { c, pos = Columns.Where(o => o.RowIndex == c.RowIndex).ToList().IndexOf(c) })
+                .OrderBy(x => x.pos).ThenBy(x => x.c.RowIndex).Select(x => x.c)
+                .Concat(Children.SelectMany(b => b.AllColumns()));
         }
     }
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraGrid;
 using Mono.Data.Sqlite;
 using TORRAVIO.OfflineDRP.Bussiness;
 using TORRAVIO.OfflineDRP.Interface.AdjustPriceManage;
@@ -23,6 +24,7 @@ namespace AdjustPriceManage.Tests
         public readonly BussinessDistribute Bussiness;
         public readonly string Database;
         private readonly Queue<DialogResult> m_Answers = new Queue<DialogResult>();
+        private readonly Queue<string> m_Files = new Queue<string>();
         private readonly List<KeyValuePair<Type, Action<Form>>> m_Dialogs = new List<KeyValuePair<Type, Action<Form>>>();
         private readonly Timer m_Timer = new Timer { Interval = 30 };
         private readonly List<Form> m_Forms = new List<Form>();
@@ -46,6 +48,20 @@ namespace AdjustPriceManage.Tests
 
         /// <summary>The answer to the next message box (otherwise Yes, or OK).</summary>
         public void Answer(DialogResult answer) { m_Answers.Enqueue(answer); }
+
+        /// <summary>The file the next open or save file dialog is given.</summary>
+        public void File(string path) { m_Files.Enqueue(path); }
+
+        /// <summary>Types a value into a grid cell as the user does (the cell must be editable).</summary>
+        public static void Type(GridControl grid, int row, string field, object value)
+        {
+            DataGridView g = grid.InnerGrid;
+            DataGridViewColumn c = g.Columns.Cast<DataGridViewColumn>().First(x => x.DataPropertyName == field);
+            Assert.False(g.ReadOnly || c.ReadOnly, field + " is not editable");
+            g.CurrentCell = g.Rows[row].Cells[c.Index];
+            g.Rows[row].Cells[c.Index].Value = value;
+            Application.DoEvents();
+        }
 
         /// <summary>Handles the next dialog of type T that opens modally.</summary>
         public void OnDialog<T>(Action<T> handle) where T : Form
@@ -105,6 +121,8 @@ namespace AdjustPriceManage.Tests
             }
         }
 
+        public decimal Number(string sql, params object[] args) { return Convert.ToDecimal(Scalar(sql, args)); }
+
         public object Scalar(string sql, params object[] args)
         {
             using (SqliteConnection c = new SqliteConnection("Data Source=" + Database))
@@ -132,6 +150,12 @@ namespace AdjustPriceManage.Tests
                     f.DialogResult = answer;
                     return;
                 }
+                if (f.GetType().Name == "DialogForm" && m_Files.Count > 0)
+                {
+                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = m_Files.Dequeue();
+                    f.Controls.OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+                    return;
+                }
                 int i = m_Dialogs.FindIndex(d => d.Key == f.GetType());
                 if (i < 0) continue;
                 Action<Form> handle = m_Dialogs[i].Value;
@@ -146,7 +170,7 @@ namespace AdjustPriceManage.Tests
             m_Timer.Stop();
             foreach (Form f in m_Forms) f.Dispose();
             Application.DoEvents();
-            File.Delete(Database);
+            System.IO.File.Delete(Database);
         }
     }
 }
