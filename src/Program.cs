@@ -32,6 +32,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             {
                 case "frmAdjustManageVouch": form = new frmAdjustManageVouch(); break;
                 case "frmDoAdjustPrice": form = new frmDoAdjustPrice(int.Parse(arg)); break;
+                case "frmFilialeCheckStock": form = new frmFilialeCheckStock(); break;
                 default: return null;
             }
             form.m_BussDist = bussiness;

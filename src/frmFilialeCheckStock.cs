@@ -426,6 +426,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             if (this.bindingSource1.Count > 0)
             ((System.Data.DataTable)this.bindingSource1.DataSource).Clear();
             this.m_SourceTable.Rows.Clear();
+            this.bindingSource1.DataSource = this.m_SourceTable;
             this.m_BarCodeErrInfo.Rows.Clear();
             this.m_LoadinDetailInfo.Clear();
             Guid guiTemp = Guid.NewGuid();
@@ -793,6 +794,30 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             }
         }       
         
+        //数量
+        private void repositoryItemSpinEdit_Num_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        {
+            // Enter accepts the quantity, so gridView1_KeyDown may add the next row.
+            if (e.KeyValue == 13) m_bState = true;
+        }
+
+        private void repositoryItemSpinEdit_Num_EditValueChanged(object sender, System.EventArgs e)
+        {
+            try
+            {
+                int intIndex = bindingSource1.Position;
+                int quantity = System.Convert.ToInt32(((DevExpress.XtraEditors.SpinEdit)sender).EditValue);
+                float price = float.Parse(m_SourceTable.Rows[intIndex]["flotPrice"].ToString());
+                m_SourceTable.Rows[intIndex]["flotQuantity"] = quantity;
+                m_SourceTable.Rows[intIndex]["flotAmount"] = Math.Round(System.Convert.ToDouble(price * quantity), 2);
+                gridView1.SetFocusedRowCellValue(gridColumn8, Math.Round(System.Convert.ToDouble(price * quantity), 2));
+            }
+            catch (System.Exception ex)
+            {
+                System.Windows.Forms.MessageBox.Show(ex.ToString());
+            }
+        }
+
         //利用条码导入表单无法测试相应的数据，所以在客户端保存前,利用测试信息函数对相应的数据进行测试，如果发现不合规则的数据
         //直接删除，保存合规则的数据
         private bool TestSheetInfoBeforeSave()

@@ -157,10 +157,7 @@ namespace TORRAVIO.OfflineDRP.Bussiness
             if (q.GetAttribute("Action") == "Add")
             {
                 id = Guid.NewGuid().ToString();
-                string prefix = "TJ" + DateTime.Parse(date, CultureInfo.InvariantCulture).ToString("yyyyMMdd");
-                object last = Scalar("SELECT MAX(fchrReceiptNo) FROM AdjustPrice WHERE fchrReceiptNo LIKE @p0 AND length(fchrReceiptNo) = 14",
-                    prefix + "%");
-                string no = prefix + (last == null ? 1 : int.Parse(last.ToString().Substring(10)) + 1).ToString("0000");
+                string no = NewNumber("TJ", "AdjustPrice", "fchrReceiptNo", DateTime.Parse(date, CultureInfo.InvariantCulture));
                 Exec("INSERT INTO AdjustPrice (fchrAdjustPriceID, fchrReceiptNo) VALUES (@p0, @p1)", id, no);
                 reply.SetAttribute("fchrAdjustPriceID", id);
                 reply.SetAttribute("fchrReceiptNo", no);

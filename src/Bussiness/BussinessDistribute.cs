@@ -41,6 +41,7 @@ namespace TORRAVIO.OfflineDRP.Bussiness
                 cmd.ExecuteNonQuery();
             RegisterCommon();
             RegisterAdjustPrice();
+            RegisterCheckStock();
         }
 
         public int ExecuteBussiness(string code, ref string xml, ref DataTable dt)

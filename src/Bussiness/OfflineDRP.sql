@@ -66,3 +66,17 @@ INSERT OR IGNORE INTO BarCode VALUES ('69012345678900010003', '0b0d0001-0000-400
 INSERT OR IGNORE INTO BarCode VALUES ('69012345678900020001', '0b0d0001-0000-4000-8000-000000000002', '999', '999', '');
 INSERT OR IGNORE INTO BarCode VALUES ('69012345678900020002', '0b0d0001-0000-4000-8000-000000000002', '999', '999', '');
 INSERT OR IGNORE INTO BarCode VALUES ('69012345678900030001', '0b0d0001-0000-4000-8000-000000000003', '999', '999', '');
+
+-- Stock-count sheets (现存量盘点) with their lines; fchrCheckType 0 partial, 1 full.
+CREATE TABLE IF NOT EXISTS CheckStock (fchrStockReceiptID TEXT PRIMARY KEY, fchrStockReceiptNO TEXT UNIQUE, fdtmDate TEXT,
+  fchrWarehouseID TEXT, fchrCheckType INTEGER, fbitAudit INTEGER DEFAULT 0, fbitNoUsed INTEGER DEFAULT 0, fchrOperatorID TEXT,
+  fchrAuditID TEXT, fchrNoUsedID TEXT);
+CREATE TABLE IF NOT EXISTS CheckStockDetail (fchrStockReceiptDetailID TEXT, fchrStockReceiptID TEXT, intRow INTEGER, fchrItemID TEXT,
+  flotQuantity REAL, flotPrice REAL, flotAmount REAL, fchrColorType TEXT, fchrSizeAdd TEXT);
+-- The barcodes scanned for a sheet (fintType 1 stock-count sheets, 2 stock-taking sheets).
+CREATE TABLE IF NOT EXISTS SheetBarCode (fchrSheetNo TEXT, fintType INTEGER, Code TEXT, fchrTrunkCode TEXT, GO TEXT);
+-- Loss sheets (CK…) that an audited count books: the book and the counted quantity of each line.
+CREATE TABLE IF NOT EXISTS LossSheet (fchrLossID TEXT PRIMARY KEY, fchrReceiptNo TEXT UNIQUE, fchrSourceID TEXT, fdtmDate TEXT,
+  fchrWarehouseID TEXT);
+CREATE TABLE IF NOT EXISTS LossSheetDetail (fchrLossID TEXT, fchrProductID TEXT, fchrColorType TEXT, fchrSizeAdd TEXT,
+  flotBookQuantity REAL, flotQuantity REAL);

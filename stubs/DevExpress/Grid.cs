@@ -107,11 +107,6 @@ namespace DevExpress.XtraGrid
                 e.Value = lookup.GetDisplayText(e.Value);
                 e.FormattingApplied = true;
             };
-            m_Grid.CurrentCellDirtyStateChanged += (s, e) =>
-            {
-                if (m_Grid.IsCurrentCellDirty && m_Grid.CurrentCell is DataGridViewComboBoxCell)
-                    m_Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            };
             m_Grid.CurrentCellChanged += (s, e) =>
             {
                 GridView view = m_MainView as GridView;
@@ -122,6 +117,21 @@ namespace DevExpress.XtraGrid
             m_Grid.KeyPress += (s, e) => { GridView v = m_MainView as GridView; if (v != null) v.RaiseKeyPress(e); };
             m_Grid.DoubleClick += (s, e) => { GridView v = m_MainView as GridView; if (v != null) v.RaiseDoubleClick(); };
             m_Grid.EditingControlShowing += OnEditingControlShowing;
+            m_Grid.CellBeginEdit += (s, e) =>
+            {
+                // The lookup's data source may have been set or filled since the columns were made.
+                DataGridViewComboBoxCell cell = m_Grid[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
+                if (cell == null) return;
+                RepositoryItemLookUpEdit lookup = (RepositoryItemLookUpEdit)((GridColumn)m_Grid.Columns[e.ColumnIndex].Tag).ColumnEdit;
+                object rows = LookupRows(lookup);
+                DataView now = cell.DataSource as DataView;
+                if (now == null || !(rows is DataView) || now.Table != ((DataView)rows).Table)
+                {
+                    cell.DataSource = rows;
+                    cell.DisplayMember = lookup.DisplayMember;
+                    cell.ValueMember = lookup.ValueMember;
+                }
+            };
         }
 
         public ViewCollection ViewCollection { get; private set; }
@@ -189,10 +199,9 @@ namespace DevExpress.XtraGrid
             RepositoryItemLookUpEdit lookup = col.ColumnEdit as RepositoryItemLookUpEdit;
             if (lookup != null)
             {
-                DataView rows = ListBindingHelper.GetList(lookup.DataSource) as DataView;
                 c = new DataGridViewComboBoxColumn
                 {
-                    DataSource = rows == null ? (object)lookup.Rows : new DataView(rows.Table),
+                    DataSource = LookupRows(lookup),
                     DisplayMember = lookup.DisplayMember,
                     ValueMember = lookup.ValueMember,
                     DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing
@@ -204,6 +213,13 @@ namespace DevExpress.XtraGrid
             c.DataPropertyName = col.FieldName;
             UpdateColumn(c, col);
             return c;
+        }
+
+        /// <summary>The rows a lookup column drops down: its own view of the lookup's table, apart from other bindings.</summary>
+        private static object LookupRows(RepositoryItemLookUpEdit lookup)
+        {
+            DataView rows = ListBindingHelper.GetList(lookup.DataSource) as DataView;
+            return rows == null ? (object)lookup.Rows : new DataView(rows.Table);
         }
 
         private static void UpdateColumn(DataGridViewColumn c, GridColumn col)
@@ -266,21 +282,7 @@ namespace DevExpress.XtraGrid
             GridView view = m_MainView as GridView;
             GridColumn col = m_Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             if (view == null || col == null) return;
-            DataGridViewCell cell = m_Grid.Rows[e.RowIndex].Cells[e.ColumnIndex];
-            object value = cell.Value;
-            // The drop-down commits the text the user chose: the lookup cell stores that row's ValueMember.
-            RepositoryItemLookUpEdit lookup = col.ColumnEdit as RepositoryItemLookUpEdit;
-            if (lookup != null && value != null && lookup.GetDataSourceRowIndex(lookup.ValueMember, value) < 0)
-            {
-                int i = lookup.GetDataSourceRowIndex(lookup.DisplayMember, value);
-                if (i >= 0)
-                {
-                    value = lookup.GetDataSourceValue(lookup.ValueMember, i);
-                    m_Pushing = true;
-                    cell.Value = value;
-                    m_Pushing = false;
-                }
-            }
+            object value = m_Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             using (BaseEdit editor = InPlaceEditor(col, value)) { }
             view.RaiseCellValueChanged(e.RowIndex, col, value);
         }
@@ -295,11 +297,26 @@ namespace DevExpress.XtraGrid
             return editor;
         }
 
+        /// <summary>A row chosen in a lookup's drop-down: the cell takes that row's ValueMember.</summary>
+        private void CommitLookup(string text)
+        {
+            DataGridViewCell cell = m_Grid.CurrentCell;
+            GridColumn col = cell == null ? null : m_Grid.Columns[cell.ColumnIndex].Tag as GridColumn;
+            RepositoryItemLookUpEdit lookup = col == null ? null : col.ColumnEdit as RepositoryItemLookUpEdit;
+            if (lookup == null) return;
+            int i = lookup.GetDataSourceRowIndex(lookup.DisplayMember, text);
+            m_Grid.CancelEdit();
+            m_Grid.EndEdit();
+            if (i >= 0) cell.Value = lookup.GetDataSourceValue(lookup.ValueMember, i);
+        }
+
         private void OnEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             Control ctl = e.Control;
             if (ctl.Tag as string == "hooked") return;
             ctl.Tag = "hooked";
+            ComboBox combo = ctl as ComboBox;
+            if (combo != null) combo.SelectionChangeCommitted += (s, a) => BeginInvoke((Action)(() => CommitLookup(combo.Text)));
             ctl.KeyDown += (s, k) =>
             {
                 if (ctl is ComboBox && ((ComboBox)ctl).DroppedDown) return;
