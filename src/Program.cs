@@ -33,6 +33,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 case "frmAdjustManageVouch": form = new frmAdjustManageVouch(); break;
                 case "frmDoAdjustPrice": form = new frmDoAdjustPrice(int.Parse(arg)); break;
                 case "frmFilialeCheckStock": form = new frmFilialeCheckStock(); break;
+                case "frmFilialeCheckStorage": form = new frmFilialeCheckStorage(arg); break;
+                case "frmFilialeCheckStorageRe": form = new frmFilialeCheckStorageRe(arg); break;
                 default: return null;
             }
             form.m_BussDist = bussiness;

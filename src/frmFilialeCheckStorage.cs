@@ -2236,7 +2236,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             m_XML.DocumentElement.SetAttribute("fchrProd_e", "");
             m_XML.DocumentElement.SetAttribute("fchrColor", "");
             m_XML.DocumentElement.SetAttribute("fchrSize", "");
-            m_XML.DocumentElement.SetAttribute("fchrWareHouseID", "");
+            m_XML.DocumentElement.SetAttribute("fchrWareHouseID", strWID);
             m_XML.DocumentElement.SetAttribute("CheckColorSize", "1");
             m_XML.DocumentElement.SetAttribute("AdjustID", strAdjustiD);
 
@@ -2352,11 +2352,15 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         {
             if (advBandedGridView1.FocusedRowHandle >= 0)
             {
-                // Source.RemoveAt uses the focused handle after DeleteRow has already moved focus.
-                // The two lists stay in step only when both hold the same rows in the same order.
                 advBandedGridView1.DeleteRow(advBandedGridView1.FocusedRowHandle);
-                Source.RemoveAt(advBandedGridView1.FocusedRowHandle);
             }
+        }
+
+        private void editQuantity_EditValueChanged(object sender, EventArgs e)
+        {
+            // The typed count goes to the focused row, whose CellValueChanged recomputes the differences.
+            if (sender is DevExpress.XtraEditors.SpinEdit)
+                advBandedGridView1.SetFocusedRowCellValue(colQuant1, ((DevExpress.XtraEditors.SpinEdit)sender).EditValue);
         }
 
         private void btnAjust_Click(object sender, EventArgs e)

@@ -561,6 +561,13 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             base.Dispose(disposing);
         }
 
+        private void editQuantity_EditValueChanged(object sender, EventArgs e)
+        {
+            // The typed count goes to the focused row, whose CellValueChanged recomputes the differences.
+            if (sender is SpinEdit)
+                advBandedGridView1.SetFocusedRowCellValue(colQuant1, ((SpinEdit)sender).EditValue);
+        }
+
         private void editQuantity_Leave(object sender, EventArgs e)
         {
             // Leaving the spin editor repeats the value-changed handling, passing null for the

@@ -127,22 +127,29 @@ namespace TORRAVIO.OfflineDRP.Bussiness
             return v;
         }
 
+        /// <summary>
+        /// The clause that finds a document by its number column relative to @p0: 0 that number, 1 the
+        /// first, 2 the previous, 3 the next, 4 the last; null for any other type.
+        /// </summary>
+        private static string Navigation(string type, string column)
+        {
+            switch (type)
+            {
+                case "0": return "WHERE " + column + " = @p0";
+                case "1": return "ORDER BY " + column + " LIMIT 1";
+                case "2": return "WHERE " + column + " < @p0 ORDER BY " + column + " DESC LIMIT 1";
+                case "3": return "WHERE " + column + " > @p0 ORDER BY " + column + " LIMIT 1";
+                case "4": return "ORDER BY " + column + " DESC LIMIT 1";
+                default: return null;
+            }
+        }
+
         /// <summary>QueryType 5: the empty line layout; 0-4: the voucher with the number, the first, previous, next or last.</summary>
         private DataTable QueryAdjustPriceVouch(XmlElement q, XmlElement reply, DataTable input)
         {
-            string no = q.GetAttribute("AdjustPriceNo");
-            string where;
-            switch (q.GetAttribute("QueryType"))
-            {
-                case "0": where = "WHERE fchrReceiptNo = @p0"; break;
-                case "1": where = "ORDER BY fchrReceiptNo LIMIT 1"; break;
-                case "2": where = "WHERE fchrReceiptNo < @p0 ORDER BY fchrReceiptNo DESC LIMIT 1"; break;
-                case "3": where = "WHERE fchrReceiptNo > @p0 ORDER BY fchrReceiptNo LIMIT 1"; break;
-                case "4": where = "ORDER BY fchrReceiptNo DESC LIMIT 1"; break;
-                default: return Select(VoucherLines, "");
-            }
-            DataTable head = Select(VoucherHead + where, no);
-            if (head.Rows.Count == 0) return Select(VoucherLines, "");
+            string where = Navigation(q.GetAttribute("QueryType"), "fchrReceiptNo");
+            DataTable head = where == null ? null : Select(VoucherHead + where, q.GetAttribute("AdjustPriceNo"));
+            if (head == null || head.Rows.Count == 0) return Select(VoucherLines, "");
             DataRow row = head.Rows[0];
             ReplyRow(reply, row);
             reply.SetAttribute("fbitAuditing", (bool)row["fbitAuditing"] ? "1" : "0");

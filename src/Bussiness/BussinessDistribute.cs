@@ -42,6 +42,7 @@ namespace TORRAVIO.OfflineDRP.Bussiness
             RegisterCommon();
             RegisterAdjustPrice();
             RegisterCheckStock();
+            RegisterTakingVouch();
         }
 
         public int ExecuteBussiness(string code, ref string xml, ref DataTable dt)

@@ -123,23 +123,24 @@ namespace TORRAVIO.OfflineDRP.Bussiness
                     string key = s["fchrProductID"] + "|" + s["fchrColorType"] + "|" + s["fchrSizeAdd"];
                     if (!lines.ContainsKey(key)) lines[key] = 0;
                 }
-            reply.SetAttribute("fchrStockReceiptNO", BookCount(id, warehouse, sheet["fdtmDate"], lines));
+            reply.SetAttribute("fchrStockReceiptNO", BookCount(id, warehouse, sheet["fdtmDate"], lines, false));
             Exec("UPDATE CheckStock SET fbitAudit = 1, fchrAuditID = @p1 WHERE fchrStockReceiptID = @p0", id, q.GetAttribute("fchrAuditID"));
             return null;
         }
 
         /// <summary>
-        /// Books counted quantities (key product|colour|size) as the warehouse's stock and records the
-        /// lines that differ from the book in a loss sheet CK…; answers its number, "" when nothing differs.
+        /// Books counted quantities (key product|colour|size, or the product alone with productLevel, whose
+        /// stock then stands under colour and size 999) as the warehouse's stock and records the lines that
+        /// differ from the book in a loss sheet CK…; answers its number, "" when nothing differs.
         /// </summary>
-        private string BookCount(string sourceId, string warehouse, object date, Dictionary<string, decimal> counted)
+        private string BookCount(string sourceId, string warehouse, object date, Dictionary<string, decimal> counted, bool productLevel)
         {
             string lossId = Guid.NewGuid().ToString(), no = "";
             foreach (KeyValuePair<string, decimal> line in counted)
             {
-                string[] k = line.Key.Split('|');
+                string[] k = productLevel ? new[] { line.Key, "999", "999" } : line.Key.Split('|');
                 decimal book = Convert.ToDecimal(Scalar("SELECT IFNULL(SUM(flotQuantity), 0) FROM Stock WHERE fchrWarehouseID = @p0 AND " +
-                    "fchrProductID = @p1 AND fchrColorType = @p2 AND fchrSizeAdd = @p3", warehouse, k[0], k[1], k[2]));
+                    "fchrProductID = @p1 AND (@p4 OR fchrColorType = @p2 AND fchrSizeAdd = @p3)", warehouse, k[0], k[1], k[2], productLevel));
                 if (book == line.Value) continue;
                 if (no == "")
                 {
@@ -148,6 +149,7 @@ namespace TORRAVIO.OfflineDRP.Bussiness
                         Convert.ToDateTime(date).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture), warehouse);
                 }
                 Exec("INSERT INTO LossSheetDetail VALUES (@p0, @p1, @p2, @p3, @p4, @p5)", lossId, k[0], k[1], k[2], book, line.Value);
+                if (productLevel) Exec("DELETE FROM Stock WHERE fchrWarehouseID = @p0 AND fchrProductID = @p1", warehouse, k[0]);
                 Exec("INSERT OR REPLACE INTO Stock VALUES (@p0, @p1, @p2, @p3, @p4)", warehouse, k[0], k[1], k[2], line.Value);
             }
             return no;

@@ -80,3 +80,11 @@ CREATE TABLE IF NOT EXISTS LossSheet (fchrLossID TEXT PRIMARY KEY, fchrReceiptNo
   fchrWarehouseID TEXT);
 CREATE TABLE IF NOT EXISTS LossSheetDetail (fchrLossID TEXT, fchrProductID TEXT, fchrColorType TEXT, fchrSizeAdd TEXT,
   flotBookQuantity REAL, flotQuantity REAL);
+
+-- Branch stock-taking sheets (分公司盘点) with their lines (GRID-17 of the forms, and the new price).
+CREATE TABLE IF NOT EXISTS TakingVouch (fchrStockTakingID TEXT PRIMARY KEY, fchrReceiptNo TEXT UNIQUE, fdtmCreateDate TEXT, fdtmDate TEXT,
+  fchrWarehouseID TEXT, fchremployeeName TEXT, fbitAuditing INTEGER DEFAULT 0, fchrNotes TEXT DEFAULT '', fchrAduitingID TEXT);
+CREATE TABLE IF NOT EXISTS TakingVouchDetail (fchrStockTakingID TEXT, intRow INTEGER, fchrProductNo TEXT, fchrProductName TEXT,
+  fchrUnitName TEXT, fchrTrunkType TEXT, fchrColorType TEXT, fchrSizeAdd TEXT, flotTrunkQuantity_ZB REAL, flotTrunkQuantity REAL,
+  flotQuantity_ZB REAL, flotBCodeQty REAL, flotQuantity REAL, fchrProductID TEXT, flotOutPrice REAL, flotPrice REAL, flotDiffQuant REAL,
+  flotZBPrice REAL, flotSBPrice REAL, flotOutPriceF REAL);

@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using System.Xml;
 using DevExpress.LookAndFeel;
@@ -15,6 +16,26 @@ namespace TORRAVIO.OfflineDRP.Interface.IntfCommon
         protected string m_UserID = "";
         protected string m_UserDepartmentID = "";
         protected DefaultLookAndFeel childLF = new DefaultLookAndFeel();
+
+        /// <summary>
+        /// Shows the date pickers as short dates before the form's own Load: under Mono a picker parses
+        /// the Text it is given in its display format, and the forms set it to ToShortDateString().
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            ShortDates(Controls);
+            base.OnLoad(e);
+        }
+
+        private static void ShortDates(Control.ControlCollection controls)
+        {
+            foreach (Control c in controls)
+            {
+                if (c is DateTimePicker && ((DateTimePicker)c).Format == DateTimePickerFormat.Long)
+                    ((DateTimePicker)c).Format = DateTimePickerFormat.Short;
+                ShortDates(c.Controls);
+            }
+        }
 
         /// <summary>An attribute of the reply loaded in m_XML, "" when absent.</summary>
         protected string getAttribute(string name)

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
@@ -22,17 +21,7 @@ namespace AdjustPriceManage.Tests
 
         public DoAdjustPriceTests()
         {
-            // An audited voucher: P001 factory 100 -> 110, tier one 90 -> 99, retail 200 -> 220.
-            string xml = "<Root Action='Add' ReceiptID='' fchrReceiptno='' fdtmDate='" + DateTime.Today + "' fdtmUseDate='" + DateTime.Today +
-                "' fchrMemo='' sMaker='张三'><Row fchrProductID='0b0d0001-0000-4000-8000-000000000001' flotOutPrice='100' flotOutPrice_f='110' " +
-                "flotSalePrice='200' flotSalePrice_f='220' flotPrice1='90' flotPrice1_f='99' flotPrice2='85' flotPrice2_f='95'/></Root>";
-            DataTable dt = null;
-            m_Ui.Bussiness.ExecuteBussiness("340002", ref xml, ref dt);
-            XmlDocument reply = new XmlDocument();
-            reply.LoadXml(xml);
-            m_Voucher = reply.DocumentElement.GetAttribute("fchrReceiptNo");
-            xml = "<Root Action='Audit' ReceiptID='" + reply.DocumentElement.GetAttribute("fchrAdjustPriceID") + "'/>";
-            m_Ui.Bussiness.ExecuteBussiness("340002", ref xml, ref dt);
+            m_Voucher = m_Ui.AuditedVoucher().GetAttribute("fchrReceiptNo");
         }
 
         public void Dispose() { m_Ui.Dispose(); }
@@ -114,6 +103,8 @@ namespace AdjustPriceManage.Tests
             m_Ui.Click(form, "btnSave");
             Assert.StartsWith("【" + closed.AddDays(1).Year + "】年【" + closed.AddDays(1).Month + "】月的调价单没有结账", m_Ui.Messages[1]);
             Assert.Equal(0m, m_Ui.Number("SELECT COUNT(*) FROM AdjustExec"));
+            m_Ui.Click(form, "btnSave");
+            Assert.Equal(new DateTime(closed.Year, closed.Month, 1).AddMonths(2).AddDays(-1).ToString("yyyy-MM-dd"), m_Ui.Scalar("SELECT date(fdtmDate) FROM AdjustExec"));
         }
 
         [Fact]

@@ -121,6 +121,24 @@ namespace AdjustPriceManage.Tests
             }
         }
 
+        /// <summary>
+        /// Adds and audits a voucher through the business layer (P001: factory 100 -> 110, tier one
+        /// 90 -> 99, tier two 85 -> 95, retail 200 -> 220); answers its reply (fchrAdjustPriceID, fchrReceiptNo).
+        /// </summary>
+        public System.Xml.XmlElement AuditedVoucher()
+        {
+            string xml = "<Root Action='Add' ReceiptID='' fchrReceiptno='' fdtmDate='" + DateTime.Today + "' fdtmUseDate='" + DateTime.Today +
+                "' fchrMemo='' sMaker='张三'><Row fchrProductID='0b0d0001-0000-4000-8000-000000000001' flotOutPrice='100' flotOutPrice_f='110' " +
+                "flotSalePrice='200' flotSalePrice_f='220' flotPrice1='90' flotPrice1_f='99' flotPrice2='85' flotPrice2_f='95'/></Root>";
+            System.Data.DataTable dt = null;
+            Assert.Equal(0, Bussiness.ExecuteBussiness("340002", ref xml, ref dt));
+            System.Xml.XmlDocument reply = new System.Xml.XmlDocument();
+            reply.LoadXml(xml);
+            string audit = "<Root Action='Audit' ReceiptID='" + reply.DocumentElement.GetAttribute("fchrAdjustPriceID") + "'/>";
+            Assert.Equal(0, Bussiness.ExecuteBussiness("340002", ref audit, ref dt));
+            return reply.DocumentElement;
+        }
+
         public decimal Number(string sql, params object[] args) { return Convert.ToDecimal(Scalar(sql, args)); }
 
         public object Scalar(string sql, params object[] args)
