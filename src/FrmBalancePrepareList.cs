@@ -23,10 +23,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             request.LoadXml("<Root Action='Query' QueryType='QueryBalancePrepareList' />");
             request.DocumentElement.SetAttribute("fchrWarehouseNo", warehouseCode);
             request.DocumentElement.SetAttribute("Mode", mode);
-            string xml = request.OuterXml;
-            DataTable dt = null;
-            bussDist.ExecuteBussiness("340003", ref xml, ref dt);
-            return dt;
+            return Rows(bussDist, "340003", request.OuterXml);
         }
 
         protected override void Choose()

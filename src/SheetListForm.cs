@@ -1,4 +1,3 @@
-using System.Data;
 using TORRAVIO.OfflineDRP.Bussiness;
 using TORRAVIO.OfflineDRP.Interface.IntfCommon;
 
@@ -11,16 +10,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         public string strReceiptNo = "";
 
         public SheetListForm(BussinessDistribute bussDist)
-            : base("现存量盘点单据", Sheets(bussDist), "fchrStockReceiptNO", "单据号", "fdtmDate", "单据日期", "fchrWarehouseName", "仓库",
-                "fchrCheckTypeName", "盘点类型", "fbitAudit", "已审核", "fbitNoUsed", "已作废") { }
-
-        private static DataTable Sheets(BussinessDistribute bussDist)
-        {
-            string xml = "<Root Action='QueryCheckStockList' />";
-            DataTable dt = null;
-            bussDist.ExecuteBussiness("340019", ref xml, ref dt);
-            return dt;
-        }
+            : base("现存量盘点单据", Rows(bussDist, "340019", "<Root Action='QueryCheckStockList' />"), "fchrStockReceiptNO", "单据号",
+                "fdtmDate", "单据日期", "fchrWarehouseName", "仓库", "fchrCheckTypeName", "盘点类型", "fbitAudit", "已审核", "fbitNoUsed", "已作废") { }
 
         protected override void Choose()
         {

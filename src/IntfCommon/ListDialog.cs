@@ -1,6 +1,7 @@
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
+using TORRAVIO.OfflineDRP.Bussiness;
 
 namespace TORRAVIO.OfflineDRP.Interface.IntfCommon
 {
@@ -36,6 +37,14 @@ namespace TORRAVIO.OfflineDRP.Interface.IntfCommon
             Controls.Add(m_Grid);
             Controls.Add(buttons);
             CancelButton = cancel;
+        }
+
+        /// <summary>The table a list request answers (null on failure).</summary>
+        protected static DataTable Rows(BussinessDistribute bussDist, string code, string xml)
+        {
+            DataTable dt = null;
+            bussDist.ExecuteBussiness(code, ref xml, ref dt);
+            return dt;
         }
 
         /// <summary>The chosen row's value of a field, or null.</summary>
