@@ -320,7 +320,6 @@ namespace DevExpress.XtraEditors
     /// <summary>The in-place editor of a spin column; EditValue is a decimal.</summary>
     public class SpinEdit : TextEdit
     {
-        public SpinEdit() : base(new RepositoryItemSpinEdit()) { }
         internal SpinEdit(RepositoryItemSpinEdit properties) : base(properties) { }
 
         public new RepositoryItemSpinEdit Properties { get { return (RepositoryItemSpinEdit)PropertiesCore; } }
@@ -330,8 +329,6 @@ namespace DevExpress.XtraEditors
             get { decimal d; return decimal.TryParse(Inner.Text, out d) ? d : 0m; }
             set { base.EditValue = value; }
         }
-
-        public decimal Value { get { return (decimal)EditValue; } set { EditValue = value; } }
     }
 
     public class SimpleButton : Button { }

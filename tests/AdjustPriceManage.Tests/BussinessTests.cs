@@ -68,21 +68,17 @@ namespace AdjustPriceManage.Tests
         [Fact]
         public void VoucherStateRules()
         {
-            string xml = "<Root Action='Add' ReceiptID='' fchrReceiptno='' fdtmDate='" + DateTime.Today + "' fdtmUseDate='" + DateTime.Today +
-                "' fchrMemo='' sMaker='张三'><Row fchrProductID='0b0d0001-0000-4000-8000-000000000001' flotOutPrice_f='110' flotPrice1_f='99'/></Root>";
-            Execute("340002", ref xml);
-            XmlDocument reply = new XmlDocument();
-            reply.LoadXml(xml);
-            string id = " ReceiptID='" + reply.DocumentElement.GetAttribute("fchrAdjustPriceID") + "' ";
+            string id = " ReceiptID='" + m_Ui.AuditedVoucher().GetAttribute("fchrAdjustPriceID") + "' ";
             string modify = "<Root Action='Modify'" + id + "fdtmDate='" + DateTime.Today + "' fdtmUseDate='" + DateTime.Today + "'/>";
-            Assert.Equal(0, Write("<Root Action='Audit'" + id + "/>"));
             Assert.Equal(-1, Write(modify));
             Assert.Equal(-1, Write("<Root Action='Delete'" + id + "/>"));
             Assert.Equal(-1, Write("<Root Action='Audit'" + id + "/>"));
             Assert.Equal(0, Write("<Root Action='CloseAdjustPrice'" + id + "OperType='关闭'/>"));
+            string execute = "<Root Action='DoAdjustPriceByWare'" + id + "fdtmDate='" + DateTime.Today + "' fchrWarehouseID='0a1e0001-0000-4000-8000-000000000001'/>";
             Assert.Equal(-1, Write("<Root Action='CancelAudit'" + id + "/>"));
+            Assert.Equal(-1, Write(execute));
             Assert.Equal(0, Write("<Root Action='CloseAdjustPrice'" + id + "OperType='还原'/>"));
-            Assert.Equal(0, Write("<Root Action='DoAdjustPriceByWare'" + id + "fdtmDate='" + DateTime.Today + "' fchrWarehouseID='0a1e0001-0000-4000-8000-000000000001'/>"));
+            Assert.Equal(0, Write(execute));
             Assert.Equal(-1, Write("<Root Action='CancelAudit'" + id + "/>"));
         }
 
