@@ -108,18 +108,7 @@ namespace AdjustPriceManage.Tests
         }
 
         /// <summary>Runs SQL on the test database (to set up what no form does, such as a month-end closing).</summary>
-        public void Sql(string sql, params object[] args)
-        {
-            using (SqliteConnection c = new SqliteConnection("Data Source=" + Database))
-            {
-                c.Open();
-                using (SqliteCommand cmd = new SqliteCommand(sql, c))
-                {
-                    for (int i = 0; i < args.Length; i++) cmd.Parameters.Add(new SqliteParameter("@p" + i, args[i]));
-                    cmd.ExecuteNonQuery();
-                }
-            }
-        }
+        public void Sql(string sql, params object[] args) { Scalar(sql, args); }
 
         /// <summary>
         /// Adds and audits a voucher through the business layer (P001: factory 100 -> 110, tier one
