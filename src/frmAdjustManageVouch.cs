@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -522,14 +522,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
 
             int iErrCode = base.m_BussDist.ExecuteBussiness("340002", ref strRoot, ref dt);
             if (iErrCode == 0)
-            {
-                if (btnPrint.Text == "关闭")
-                    txtChecker.Text = "已关闭";
-                else
-                    txtChecker.Text = "";
-                m_State = 2;
-                EnabledBtn(true);
-            }
+                LocateVouch("0");
             else
                 base.DisplayErrorInfo(strRoot, "关闭调价单失败！");
         }

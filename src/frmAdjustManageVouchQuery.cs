@@ -4,7 +4,7 @@ using TORRAVIO.OfflineDRP.Interface.IntfCommon;
 
 namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
 {
-    /// <summary>查询调价单: lists the price-adjustment vouchers; strPrictNo is the chosen number, "" when cancelled.</summary>
+    /// <summary>查询调价单: lists the price-adjustment vouchers; strPrictNo is the chosen number, or the one the calling form shows when cancelled.</summary>
     public class frmAdjustManageVouchQuery : ListDialog
     {
         public string strPrictNo = "";
@@ -14,6 +14,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 "fchremployeeName", "制单人", "fbitAuditing", "已审核", "fbitNoUsed", "已关闭")
         {
             Owner = owner;
+            strPrictNo = owner.Controls.Find("txtReceiptNo", true)[0].Text;
         }
 
         protected override void Choose()

@@ -675,20 +675,34 @@ namespace DevExpress.XtraGrid.Views.Grid
             else if (List is DataView) ((DataView)List).Sort = "";
         }
 
-        /// <summary>Writes the captions of the visible columns and their cell texts to an .xls file.</summary>
+        /// <summary>Writes the captions of the visible columns and their cell texts to an .xls file, one sheet row a line.</summary>
         public void ExportToExcel(string fileName)
         {
-            List<GridColumn> cols = VisibleColumns.ToList();
             NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
             NPOI.SS.UserModel.ISheet sheet = book.CreateSheet("Sheet1");
-            NPOI.SS.UserModel.IRow header = sheet.CreateRow(0);
-            for (int c = 0; c < cols.Count; c++) header.CreateCell(c).SetCellValue(cols[c].Caption);
+            Dictionary<GridColumn, int[]> cells = new Dictionary<GridColumn, int[]>();
+            int top = ExportCaptions(sheet, cells);
+            int lineRows = cells.Values.Select(p => p[0] + 1).DefaultIfEmpty(1).Max();
             for (int r = 0; r < RowCount; r++)
-            {
-                NPOI.SS.UserModel.IRow row = sheet.CreateRow(r + 1);
-                for (int c = 0; c < cols.Count; c++) row.CreateCell(c).SetCellValue(GetDisplayText(r, cols[c]));
-            }
+                foreach (KeyValuePair<GridColumn, int[]> cell in cells)
+                    Cell(sheet, top + r * lineRows + cell.Value[0], cell.Value[1]).SetCellValue(GetDisplayText(r, cell.Key));
             using (FileStream fs = File.Create(fileName)) book.Write(fs);
+        }
+
+        /// <summary>Writes the caption rows and places each visible column (row within a line, sheet column); answers the caption rows.</summary>
+        internal virtual int ExportCaptions(NPOI.SS.UserModel.ISheet sheet, Dictionary<GridColumn, int[]> cells)
+        {
+            foreach (GridColumn col in VisibleColumns)
+            {
+                cells[col] = new[] { 0, cells.Count };
+                Cell(sheet, 0, cells.Count - 1).SetCellValue(col.Caption);
+            }
+            return 1;
+        }
+
+        internal static NPOI.SS.UserModel.ICell Cell(NPOI.SS.UserModel.ISheet sheet, int row, int column)
+        {
+            return (sheet.GetRow(row) ?? sheet.CreateRow(row)).CreateCell(column);
         }
 
         private string GetDisplayText(int rowHandle, GridColumn col)
@@ -750,6 +764,31 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBandCollection Children { get; private set; }
         public BandedGridColumnCollection Columns { get; private set; }
 
+        /// <summary>How many band caption rows the band and its children take.</summary>
+        internal int Levels { get { return 1 + Children.Select(b => b.Levels).DefaultIfEmpty(0).Max(); } }
+
+        /// <summary>
+        /// Exports the band from sheet column start: its caption in caption row level, its visible columns'
+        /// captions in row levels + RowIndex, side by side in each row, then its children; answers the next free column.
+        /// </summary>
+        internal int ExportCaptions(NPOI.SS.UserModel.ISheet sheet, int level, int levels, int start, Dictionary<GridColumn, int[]> cells)
+        {
+            GridView.Cell(sheet, level, start).SetCellValue(Caption ?? "");
+            int next = start;
+            foreach (IGrouping<int, BandedGridColumn> row in Columns.Where(c => c.IsShown).GroupBy(c => c.RowIndex))
+            {
+                int column = start;
+                foreach (BandedGridColumn col in row)
+                {
+                    cells[col] = new[] { col.RowIndex, column };
+                    GridView.Cell(sheet, levels + col.RowIndex, column++).SetCellValue(col.Caption);
+                }
+                next = Math.Max(next, column);
+            }
+            foreach (GridBand child in Children) next = child.ExportCaptions(sheet, level + 1, levels, next, cells);
+            return Math.Max(next, start + 1);
+        }
+
         /// <summary>The band's columns, those of several rows side by side (position first, then row), then its children's.</summary>
         internal IEnumerable<BandedGridColumn> AllColumns()
         {
@@ -767,6 +806,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         internal override IEnumerable<GridColumn> VisibleColumns
         {
             get { return Bands.SelectMany(b => b.AllColumns()).Where(c => c.IsShown).Cast<GridColumn>().ToList(); }
+        }
+
+        /// <summary>The banded layout: a caption row a band level, a caption row a RowIndex, and a sheet row a RowIndex for each line.</summary>
+        internal override int ExportCaptions(NPOI.SS.UserModel.ISheet sheet, Dictionary<GridColumn, int[]> cells)
+        {
+            int levels = Bands.Select(b => b.Levels).DefaultIfEmpty(0).Max(), column = 0;
+            foreach (GridBand band in Bands) column = band.ExportCaptions(sheet, 0, levels, column, cells);
+            return levels + cells.Values.Select(p => p[0] + 1).DefaultIfEmpty(1).Max();
         }
     }
 

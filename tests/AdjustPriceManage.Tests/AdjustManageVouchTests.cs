@@ -1,13 +1,12 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
-using C1.C1Excel;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 using TORRAVIO.OfflineDRP.Interface.AdjustPriceManage;
 using Xunit;
 
@@ -138,6 +137,8 @@ namespace AdjustPriceManage.Tests
             Assert.Equal(1m, m_Ui.Number("SELECT fbitNoUsed FROM AdjustPrice"));
             m_Ui.Click(m_Form, "btnPrint");
             Assert.Equal(0m, m_Ui.Number("SELECT fbitNoUsed FROM AdjustPrice"));
+            Assert.Equal("未审核", Text("txtChecker"));
+            Assert.True(m_Ui.Enabled(m_Form, "btnEdit") && Ui.Get<ToolStripItem>(m_Form, "btnCheck").Visible);
         }
 
         [Fact]
@@ -161,39 +162,33 @@ namespace AdjustPriceManage.Tests
             Ui.Call(m_Form, "btnLast_Click", null, null);
             Assert.Equal(no[2], Text("txtReceiptNo"));
             Assert.Equal(70m, m_View.GetRowCellValue(0, "flotPrice1_f"));
+            m_Ui.OnDialog<frmAdjustManageVouchQuery>(d => d.CancelButton.PerformClick());
+            m_Ui.Click(m_Form, "btnViewOrder");
+            Ui.Call(m_Form, "btnPerior_Click", null, null);
+            Assert.Equal(no[1], Text("txtReceiptNo"));
         }
 
         [Fact]
-        public void ImportAndExportExcel()
+        public void ExportedVoucherImportsBack()
         {
+            NewVoucher("P001", "95", "P002", "135");
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
-            HSSFWorkbook book = new HSSFWorkbook();
-            ISheet sheet = book.CreateSheet("调价");
-            sheet.CreateRow(0).CreateCell(0).SetCellValue("调价单");
-            sheet.CreateRow(4).CreateCell(0).SetCellValue("TR-1002");
-            IRow prices = sheet.CreateRow(5);
-            for (int c = 1; c <= 9; c++) prices.CreateCell(c).SetCellValue(200 - c);
-            using (FileStream fs = System.IO.File.Create(file)) book.Write(fs);
+            m_Ui.File(file);
+            m_Ui.Click(m_Form, "btnExcel");
 
             m_Ui.Click(m_Form, "btnAdd");
             m_Ui.File(file);
             m_Ui.Click(m_Form, "btnImport");
-            Assert.Equal("P002", m_View.GetRowCellValue(0, "fchrProductName"));
-            Assert.Equal(150m, m_View.GetRowCellValue(0, "flotOutPrice"));
-            Assert.Equal(199m, m_View.GetRowCellValue(0, "flotOutPrice_f"));
-            Assert.Equal(191m, m_View.GetRowCellValue(0, "flotPrice8_f"));
+            Assert.Equal(new object[] { "P001", 100m, 95m, "P002", 150m, 135m }, new[] { 0, 1 }.SelectMany(r => new[] {
+                m_View.GetRowCellValue(r, "fchrProductName"), m_View.GetRowCellValue(r, "flotOutPrice_f"), m_View.GetRowCellValue(r, "flotPrice1_f") }).ToArray());
             m_Ui.Click(m_Form, "btnSave");
+            Assert.Equal(2, m_View.RowCount);
+            Assert.Equal(2m, m_Ui.Number("SELECT COUNT(*) FROM AdjustPriceDetail d JOIN AdjustPrice a ON a.fchrAdjustPriceID = d.fchrAdjustPriceID " +
+                "WHERE a.fchrReceiptNo = @p0 AND d.flotPrice1_f IN (95, 135)", Text("txtReceiptNo")));
 
-            string export = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
-            m_Ui.File(export);
-            m_Ui.Click(m_Form, "btnExcel");
-            C1XLBook read = new C1XLBook();
-            read.Load(export);
-            Assert.Equal(2, read.Sheets[0].Rows.Count);
-            Assert.Equal("货号", read.Sheets[0].GetCell(0, 0).Value);
-            Assert.Equal("TR-1002", read.Sheets[0].GetCell(1, 0).Value);
-
-            sheet.GetRow(4).GetCell(0).SetCellValue("NO-SUCH");
+            HSSFWorkbook book;
+            using (FileStream fs = System.IO.File.OpenRead(file)) book = new HSSFWorkbook(fs);
+            book.GetSheetAt(0).GetRow(4).GetCell(0).SetCellValue("NO-SUCH");
             using (FileStream fs = System.IO.File.Create(file)) book.Write(fs);
             m_Ui.Click(m_Form, "btnEdit");
             m_Ui.File(file);
