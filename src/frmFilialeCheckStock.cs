@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -1269,6 +1269,12 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             Guid guiTempID;
             for (int i = 0; i < tab.Rows.Count; i++)
             {
+                // A code that names no product is set aside for the error-barcode dialog.
+                if (tab.Rows[i]["fchrItemID"] is DBNull)
+                {
+                    m_BarCodeErrInfo.Rows.Add(tab.Rows[i]["fchrBarCode"], tab.Rows[i]["fchrErrInfo"]);
+                    continue;
+                }
                 // Each parsed barcode line adds one grid row through NewARow, so an invalid
                 // current row stops rows from being added and later lines overwrite the row at the
                 // same position.

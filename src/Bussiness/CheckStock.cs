@@ -43,10 +43,12 @@ namespace TORRAVIO.OfflineDRP.Bussiness
             });
             Register("300003/GetBarCodesByTrunkCode", (q, r, i) =>
                 Select("SELECT fchrBarCode FROM BarCode WHERE fchrTrunkCode = @p0 ORDER BY fchrBarCode", q.GetAttribute("strTrunkCode")));
+            // A product line counts each of its barcodes once; an unknown code is a line of its own with no product.
             Register("300003/barCodeCheckIn", (q, r, i) => WithGuids(Select(
-                "SELECT b.fchrProductID AS fchrItemID, b.fchrColorType AS fchrColor, b.fchrSizeAdd AS fchrSize, COUNT(*) AS flotQuantity " +
-                "FROM BarCode b JOIN (" + ScannedCodes(q) + ") s ON b.fchrBarCode = s.code OR b.fchrTrunkCode = s.code " +
-                "GROUP BY b.fchrProductID, b.fchrColorType, b.fchrSizeAdd ORDER BY MIN(s.n)", Codes(q)), "fchrItemID"));
+                "SELECT b.fchrProductID AS fchrItemID, b.fchrColorType AS fchrColor, b.fchrSizeAdd AS fchrSize, COUNT(DISTINCT b.fchrBarCode) AS flotQuantity, " +
+                "CASE WHEN b.fchrBarCode IS NULL THEN s.code END AS fchrBarCode, CASE WHEN b.fchrBarCode IS NULL THEN '条码不存在' END AS fchrErrInfo " +
+                "FROM (" + ScannedCodes(q) + ") s LEFT JOIN BarCode b ON b.fchrBarCode = s.code OR b.fchrTrunkCode = s.code " +
+                "GROUP BY b.fchrProductID, b.fchrColorType, b.fchrSizeAdd, CASE WHEN b.fchrBarCode IS NULL THEN s.n END ORDER BY MIN(s.n)", Codes(q)), "fchrItemID"));
             Register("300003/GetInOrOutBarCodeInfoBySheetNo", (q, r, i) => Select(
                 "SELECT Code, fchrTrunkCode, GO, fchrSheetNo, fintType FROM SheetBarCode WHERE fchrSheetNo = @p0 AND fintType = @p1",
                 q.GetAttribute("fchrSheetNo"), int.Parse(q.GetAttribute("fchrSheetType"))));

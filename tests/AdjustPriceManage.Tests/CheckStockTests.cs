@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using C1.C1Excel;
 using DevExpress.XtraEditors;
@@ -89,19 +90,24 @@ namespace AdjustPriceManage.Tests
         public void ImportFromTheCollectorFile()
         {
             string file = Path.GetTempFileName();
-            File.WriteAllLines(file, new[] { "BOX0001", "69012345678900020001", "69012345678900020002", "69012345678900020001" });
+            // An item packed in the box is scanned with it, another item twice; two codes are unknown.
+            File.WriteAllLines(file, new[] { "BOX0001", "69012345678900010001", "69012345678900020001", "69099999999999999999", "BOX9999",
+                "69012345678900030001", "69012345678900020001" });
             NewSheet(0);
+            DataTable errors = null;
+            m_Ui.OnDialog<ErrLoadinBarCodeForm>(d => { errors = ((DataTable)Ui.Get<DataGridView>(d, "m_Grid").DataSource).Copy(); d.Close(); });
             m_Ui.File(file);
             m_Ui.Click(m_Form, "toolStripButton_LoadIndetail");
-            Assert.Equal(2, m_View.RowCount);
-            Assert.Equal(new object[] { P001, 3, P002, 2 }, new[] { m_View.GetRowCellValue(0, "fchrItemID"), m_View.GetRowCellValue(0, "flotQuantity"),
-                m_View.GetRowCellValue(1, "fchrItemID"), m_View.GetRowCellValue(1, "flotQuantity") });
+            Assert.Equal(new object[] { P001, 3, P002, 1, new Guid("0b0d0001-0000-4000-8000-000000000003"), 1 }, new[] { 0, 1, 2 }.SelectMany(r => new[] {
+                m_View.GetRowCellValue(r, "fchrItemID"), m_View.GetRowCellValue(r, "flotQuantity") }).ToArray());
+            Assert.Equal(3, m_View.RowCount);
+            Assert.Equal(new object[] { "69099999999999999999", "条码不存在", "BOX9999", "条码不存在" }, errors.Rows.Cast<DataRow>().SelectMany(r => r.ItemArray).ToArray());
             Save();
-            Assert.Equal(5m, m_Ui.Number("SELECT COUNT(*) FROM SheetBarCode WHERE fchrSheetNo = @p0", SheetNo));
+            Assert.Equal(7m, m_Ui.Number("SELECT COUNT(*) FROM SheetBarCode WHERE fchrSheetNo = @p0", SheetNo));
 
             m_Ui.OnDialog<ErrLoadinBarCodeForm>(d =>
             {
-                Assert.Equal(5, ((DataTable)Ui.Get<DataGridView>(d, "m_Grid").DataSource).Rows.Count);
+                Assert.Equal(7, ((DataTable)Ui.Get<DataGridView>(d, "m_Grid").DataSource).Rows.Count);
                 d.Close();
             });
             m_Ui.Click(m_Form, "toolStripButton_ViewBarCode");
