@@ -146,7 +146,14 @@ namespace TORRAVIO.OfflineDRP.Bussiness
                 string.Join(", ", TakingFields.Select((f, n) => "@p" + (n + 2))) + ")";
             int line = 0;
             foreach (XmlElement row in q.SelectNodes("Row"))
+            {
+                // Without a new factory price, the line takes the one the warehouse's latest execution of an adjustment set.
+                if (!row.HasAttribute("flotOutPriceF"))
+                    row.SetAttribute("flotOutPriceF", Convert.ToString(Scalar("SELECT d.flotOutPrice_f FROM AdjustExec e JOIN AdjustPriceDetail d " +
+                        "ON d.fchrAdjustPriceID = e.fchrAdjustPriceID WHERE e.intType = 2 AND e.fchrGuid = @p0 AND d.fchrProductID = @p1 ORDER BY e.autoid DESC LIMIT 1",
+                        q.GetAttribute("fchrWarehouseID"), row.GetAttribute("fchrProductID"))));
                 Exec(sql, new object[] { id, line++ }.Concat(TakingFields.Select(f => f.StartsWith("flot") ? (object)Num(row.GetAttribute(f)) : row.GetAttribute(f))).ToArray());
+            }
             foreach (XmlElement code in q.SelectNodes("BCodeRow"))
                 Exec("INSERT INTO SheetBarCode (fchrSheetNo, fintType, Code) VALUES (@p0, 2, @p1)", no, code.GetAttribute("Barcode"));
             reply.SetAttribute("fchrStockTakingID", id);

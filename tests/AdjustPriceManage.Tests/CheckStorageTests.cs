@@ -184,6 +184,7 @@ namespace AdjustPriceManage.Tests
             Ui.Type(Ui.Get<GridControl>(form, "grdRes"), 0, "flotQuantity", "52");
             Assert.Equal(-2m, View(form).GetRowCellValue(0, "flotDiffQuant"));
             m_Ui.Click(form, "btnSave");
+            Assert.Equal(110m, View(form).GetRowCellValue(0, "flotOutPriceF"));
             string no = Ui.Get<TextEdit>(form, "txtReceiptNo").Text;
             m_Ui.Click(form, "btnCheck");
             Assert.Equal("审核完成", m_Ui.Messages.Last());
@@ -192,7 +193,7 @@ namespace AdjustPriceManage.Tests
             Form again = m_Ui.Open<Form>("frmFilialeCheckStorageRe", "ADJUST");
             m_Ui.OnDialog<frmInputBox>(d => { d.Controls.OfType<TextBox>().First().Text = no; d.AcceptButton.PerformClick(); });
             m_Ui.Click(again, "btnLocate");
-            Assert.Equal(52m, View(again).GetRowCellValue(0, "flotQuantity"));
+            Assert.Equal(new object[] { 52m, 110m }, Cells(again, 0, "flotQuantity", "flotOutPriceF"));
             Assert.True(Ui.Get<CheckEdit>(again, "chkCheck").Checked);
         }
     }
