@@ -428,7 +428,7 @@ namespace DevExpress.XtraEditors
     public class LookUpEdit : BaseEdit
     {
         private object m_EditValue;
-        private bool m_Filling;
+        private bool m_Filling; // the list is being filled or set from EditValue
 
         public LookUpEdit() : this(new RepositoryItemLookUpEdit()) { }
 
@@ -436,8 +436,11 @@ namespace DevExpress.XtraEditors
             : base(properties, new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList })
         {
             Combo.DropDown += (s, e) => { if (!Properties.RaiseQueryPopUp(this)) Combo.DroppedDown = false; };
-            Combo.SelectionChangeCommitted += (s, e) =>
+            // The row the user chooses by mouse or keyboard (Mono raises SelectionChangeCommitted for the mouse alone),
+            // not the one the list is filled with or set to.
+            Combo.SelectedIndexChanged += (s, e) =>
             {
+                if (m_Filling) return;
                 int i = Combo.SelectedIndex;
                 EditValue = i < 0 ? null : RepositoryItemLookUpEdit.Field(Properties.Rows[i], Properties.ValueMember);
             };
@@ -488,14 +491,17 @@ namespace DevExpress.XtraEditors
                 Combo.Items.Add(text == null ? "" : text.ToString());
             }
             Combo.Enabled = !Properties.ReadOnly;
-            m_Filling = false;
             Select();
+            m_Filling = false;
         }
 
         private new void Select()
         {
+            bool filling = m_Filling;
+            m_Filling = true;
             int i = ItemIndex;
             if (i < Combo.Items.Count && Combo.SelectedIndex != i) Combo.SelectedIndex = i;
+            m_Filling = filling;
         }
     }
 }

@@ -1,12 +1,14 @@
 // Stand-in for DevExpress.XtraGrid: a GridControl that shows its MainView's visible columns in a
 // DataGridView over the same rows, and views whose row API acts on the bound rows (a DataTable, a
 // DataView or a BindingSource). Edits, SetRowCellValue and the repository editors raise the events
-// the forms handle; ExportToExcel writes the visible columns to an .xls through NPOI.
+// the forms handle; ExportToExcel writes the visible columns to an .xls through NPOI. A view that shows
+// its footer gets each column's summary under it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -23,7 +25,7 @@ namespace DevExpress.XtraGrid
 {
     public class GridSummaryItem
     {
-        public GridSummaryItem() { }
+        public GridSummaryItem() { SummaryType = SummaryItemType.None; }
         public GridSummaryItem(SummaryItemType summaryType, string fieldName, GridColumn showInColumn, string displayFormat)
         {
             SummaryType = summaryType; FieldName = fieldName; DisplayFormat = displayFormat;
@@ -76,10 +78,12 @@ namespace DevExpress.XtraGrid
 
     public class GridControl : UserControl, ISupportInitialize
     {
-        private readonly DataGridView m_Grid;
+        private readonly EditGrid m_Grid;
+        private readonly Panel m_Footer = new Panel { Dock = DockStyle.Bottom, Height = 22, Visible = false, BorderStyle = BorderStyle.FixedSingle };
         private BaseView m_MainView;
         private object m_DataSource;
         private bool m_Initializing, m_Pushing;
+        private bool m_Chosen; // the user moved the selection of the lookup cell being edited
 
         public GridControl()
         {
@@ -88,7 +92,7 @@ namespace DevExpress.XtraGrid
             RepositoryItems = new Repository.RepositoryItemCollection();
             LevelTree = new GridLevelTree();
             EmbeddedNavigator = new EmbeddedNavigator();
-            m_Grid = new DataGridView
+            m_Grid = new EditGrid
             {
                 Dock = DockStyle.Fill,
                 AutoGenerateColumns = false,
@@ -97,6 +101,10 @@ namespace DevExpress.XtraGrid
                 RowHeadersWidth = 24
             };
             Controls.Add(m_Grid);
+            Controls.Add(m_Footer);
+            m_Footer.Paint += (s, e) => PaintFooter(e.Graphics);
+            m_Grid.Paint += (s, e) => m_Footer.Invalidate();
+            m_Grid.EditorKeyDown = EditorKeyDown;
             m_Grid.DataError += (s, e) => e.ThrowException = false;
             m_Grid.CellValueChanged += OnCellValueChanged;
             m_Grid.CellFormatting += (s, e) =>
@@ -185,6 +193,7 @@ namespace DevExpress.XtraGrid
                 m_Grid.Columns.Clear();
                 GridView view = m_MainView as GridView;
                 if (view == null) return;
+                m_Footer.Visible = view.OptionsView.ShowFooter;
                 List<GridColumn> shown = view.VisibleColumns.ToList();
                 foreach (GridColumn col in shown.Concat(view.Columns.Except(shown))) m_Grid.Columns.Add(MakeColumn(col));
                 m_Grid.ReadOnly = !view.OptionsBehavior.Editable;
@@ -303,32 +312,71 @@ namespace DevExpress.XtraGrid
             DataGridViewCell cell = m_Grid.CurrentCell;
             GridColumn col = cell == null ? null : m_Grid.Columns[cell.ColumnIndex].Tag as GridColumn;
             RepositoryItemLookUpEdit lookup = col == null ? null : col.ColumnEdit as RepositoryItemLookUpEdit;
-            if (lookup == null) return;
+            m_Chosen = false;
+            if (lookup == null || !m_Grid.IsCurrentCellInEditMode) return;
             int i = lookup.GetDataSourceRowIndex(lookup.DisplayMember, text);
             m_Grid.CancelEdit();
             m_Grid.EndEdit();
             if (i >= 0) cell.Value = lookup.GetDataSourceValue(lookup.ValueMember, i);
         }
 
+        /// <summary>A key in a cell editor: the column editor's KeyDown (Enter first posts the value), then the grid's and the view's.</summary>
+        private void EditorKeyDown(Control ctl, KeyEventArgs k)
+        {
+            if (ctl is ComboBox && ((ComboBox)ctl).DroppedDown) return;
+            GridColumn col = m_Grid.CurrentCell == null ? null : m_Grid.Columns[m_Grid.CurrentCell.ColumnIndex].Tag as GridColumn;
+            if (col != null && col.ColumnEdit != null)
+            {
+                if (k.KeyCode == Keys.Enter && ctl is ComboBox && m_Chosen) CommitLookup(ctl.Text);
+                else if (k.KeyCode == Keys.Enter) m_Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                using (BaseEdit editor = InPlaceEditor(col, m_Grid.CurrentCell.Value))
+                    col.ColumnEdit.RaiseKeyDown(editor, k);
+            }
+            OnGridKey(k);
+        }
+
+        /// <summary>Each column's summary under it, where the view shows its footer.</summary>
+        private void PaintFooter(Graphics g)
+        {
+            GridView view = m_MainView as GridView;
+            foreach (DataGridViewColumn c in m_Grid.Columns)
+            {
+                string text = view == null || !c.Visible ? null : view.SummaryText((GridColumn)c.Tag);
+                Rectangle r = m_Grid.GetColumnDisplayRectangle(c.Index, false);
+                if (text != null && r.Width > 0)
+                    TextRenderer.DrawText(g, text, Font, new Rectangle(r.X, 0, r.Width - 2, m_Footer.ClientSize.Height), ForeColor,
+                        TextFormatFlags.Right | TextFormatFlags.VerticalCenter);
+            }
+        }
+
+        /// <summary>A DataGridView that hands Enter in a cell editor to the editor's KeyDown before its own Enter behaviour.</summary>
+        private class EditGrid : DataGridView
+        {
+            internal Action<Control, KeyEventArgs> EditorKeyDown;
+
+            protected override bool ProcessDialogKey(Keys keyData)
+            {
+                // Enter in an open drop-down is the drop-down's own.
+                if (keyData == Keys.Enter && EditingControl is ComboBox && ((ComboBox)EditingControl).DroppedDown) return false;
+                if (keyData == Keys.Enter && EditingControl != null) EditorKeyDown(EditingControl, new KeyEventArgs(keyData));
+                return base.ProcessDialogKey(keyData);
+            }
+        }
+
         private void OnEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             Control ctl = e.Control;
+            m_Chosen = false;
             if (ctl.Tag as string == "hooked") return;
             ctl.Tag = "hooked";
             ComboBox combo = ctl as ComboBox;
-            if (combo != null) combo.SelectionChangeCommitted += (s, a) => BeginInvoke((Action)(() => CommitLookup(combo.Text)));
-            ctl.KeyDown += (s, k) =>
+            // Mono raises SelectionChangeCommitted for a row chosen by mouse alone; by keyboard it moves the selection, then closes.
+            if (combo != null)
             {
-                if (ctl is ComboBox && ((ComboBox)ctl).DroppedDown) return;
-                GridColumn col = m_Grid.CurrentCell == null ? null : m_Grid.Columns[m_Grid.CurrentCell.ColumnIndex].Tag as GridColumn;
-                if (col != null && col.ColumnEdit != null)
-                {
-                    if (k.KeyCode == Keys.Enter) m_Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                    using (BaseEdit editor = InPlaceEditor(col, m_Grid.CurrentCell.Value))
-                        col.ColumnEdit.RaiseKeyDown(editor, k);
-                }
-                OnGridKey(k);
-            };
+                combo.SelectedIndexChanged += (s, a) => m_Chosen |= combo.DroppedDown || combo.ContainsFocus;
+                combo.DropDownClosed += (s, a) => BeginInvoke((Action)(() => { if (m_Chosen) CommitLookup(combo.Text); }));
+            }
+            ctl.KeyDown += (s, k) => EditorKeyDown(ctl, k);
             ctl.Leave += (s, a) =>
             {
                 GridColumn col = m_Grid.CurrentCell == null ? null : m_Grid.Columns[m_Grid.CurrentCell.ColumnIndex].Tag as GridColumn;
@@ -711,6 +759,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             RepositoryItemLookUpEdit lookup = col.ColumnEdit as RepositoryItemLookUpEdit;
             if (lookup != null) return value == null || value is DBNull ? "" : lookup.GetDisplayText(value);
             return col.DisplayFormat.Format(value);
+        }
+
+        /// <summary>The column's footer text: its Sum or Count over the rows shown, in its DisplayFormat; null for no summary.</summary>
+        internal string SummaryText(GridColumn col)
+        {
+            GridColumnSummaryItem item = col.SummaryItem;
+            if (item.SummaryType != SummaryItemType.Sum && item.SummaryType != SummaryItemType.Count) return null;
+            decimal sum = 0, d;
+            for (int r = 0; r < RowCount; r++)
+                if (decimal.TryParse(Convert.ToString(GetRowCellValue(r, col)), out d)) sum += d;
+            return string.Format(string.IsNullOrEmpty(item.DisplayFormat) ? "{0}" : item.DisplayFormat,
+                item.SummaryType == SummaryItemType.Count ? (object)RowCount : sum);
         }
 
         internal void RaiseCellValueChanged(int rowHandle, GridColumn column, object value)

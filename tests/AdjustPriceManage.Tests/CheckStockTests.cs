@@ -61,12 +61,18 @@ namespace AdjustPriceManage.Tests
             Assert.Equal("W01", Ui.Get<TextEdit>(m_Form, "txtWarehouseNo").Text);
             Assert.Equal(100f, m_View.GetRowCellValue(0, "flotPrice"));
             Assert.Equal(300f, m_View.GetRowCellValue(0, "flotAmount"));
+            // Enter on the last line's quantity, as the user presses it in the cell editor, adds a line.
+            DataGridView g = m_Grid.InnerGrid;
+            g.CurrentCell = g.Rows[1].Cells[g.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "flotQuantity").Index];
+            g.BeginEdit(true);
+            Ui.Call(g, "ProcessDialogKey", Keys.Enter);
+            Assert.Equal(3, m_View.RowCount);
             m_View.FocusedRowHandle = 1;
             m_Ui.Click(m_Form, "toolStripButton_DeleteDetail");
-            Assert.Equal(1, m_View.RowCount);
+            Assert.Equal(2, m_View.RowCount);
             Save();
             Assert.Equal("PD" + DateTime.Today.ToString("yyyyMMdd") + "0001", SheetNo);
-            Assert.Equal(3m, m_Ui.Number("SELECT flotQuantity FROM CheckStockDetail"));
+            Assert.Equal(3m, m_Ui.Number("SELECT SUM(flotQuantity) FROM CheckStockDetail"));
             Assert.Equal(300m, m_Ui.Number("SELECT flotAmount FROM CheckStockDetail"));
         }
 
