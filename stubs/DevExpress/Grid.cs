@@ -729,15 +729,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             NPOI.HSSF.UserModel.HSSFWorkbook book = new NPOI.HSSF.UserModel.HSSFWorkbook();
             NPOI.SS.UserModel.ISheet sheet = book.CreateSheet("Sheet1");
             Dictionary<GridColumn, int[]> cells = new Dictionary<GridColumn, int[]>();
-            int top = ExportCaptions(sheet, cells);
-            int lineRows = cells.Values.Select(p => p[0] + 1).DefaultIfEmpty(1).Max();
+            int bandRows = ExportCaptions(sheet, cells);
+            int lineRows = cells.Values.Select(p => p[0] + 1).DefaultIfEmpty(1).Max(), top = bandRows + lineRows;
             for (int r = 0; r < RowCount; r++)
                 foreach (KeyValuePair<GridColumn, int[]> cell in cells)
                     Cell(sheet, top + r * lineRows + cell.Value[0], cell.Value[1]).SetCellValue(GetDisplayText(r, cell.Key));
             using (FileStream fs = File.Create(fileName)) book.Write(fs);
         }
 
-        /// <summary>Writes the caption rows and places each visible column (row within a line, sheet column); answers the caption rows.</summary>
+        /// <summary>Writes the caption rows and places each visible column (row within a line, sheet column); answers the band caption rows.</summary>
         internal virtual int ExportCaptions(NPOI.SS.UserModel.ISheet sheet, Dictionary<GridColumn, int[]> cells)
         {
             foreach (GridColumn col in VisibleColumns)
@@ -745,7 +745,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 cells[col] = new[] { 0, cells.Count };
                 Cell(sheet, 0, cells.Count - 1).SetCellValue(col.Caption);
             }
-            return 1;
+            return 0;
         }
 
         internal static NPOI.SS.UserModel.ICell Cell(NPOI.SS.UserModel.ISheet sheet, int row, int column)
@@ -873,7 +873,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         {
             int levels = Bands.Select(b => b.Levels).DefaultIfEmpty(0).Max(), column = 0;
             foreach (GridBand band in Bands) column = band.ExportCaptions(sheet, 0, levels, column, cells);
-            return levels + cells.Values.Select(p => p[0] + 1).DefaultIfEmpty(1).Max();
+            return levels;
         }
     }
 
