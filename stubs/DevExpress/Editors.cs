@@ -449,6 +449,9 @@ namespace DevExpress.XtraEditors
             Fill();
         }
 
+        /// <summary>A grid cell's in-place editor, holding the cell's value (it raises no EditValueChanged for it).</summary>
+        internal LookUpEdit(RepositoryItemLookUpEdit properties, object value) : this(properties) { m_EditValue = value; }
+
         private ComboBox Combo { get { return (ComboBox)Inner; } }
         public RepositoryItemLookUpEdit Properties { get { return (RepositoryItemLookUpEdit)PropertiesCore; } }
 

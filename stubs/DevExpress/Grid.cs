@@ -83,7 +83,7 @@ namespace DevExpress.XtraGrid
         private BaseView m_MainView;
         private object m_DataSource;
         private bool m_Initializing, m_Pushing;
-        private bool m_Chosen; // the user moved the selection of the lookup cell being edited
+        private bool m_Chosen; // the user clicked a row in the list of the lookup cell being edited
 
         public GridControl()
         {
@@ -127,18 +127,12 @@ namespace DevExpress.XtraGrid
             m_Grid.EditingControlShowing += OnEditingControlShowing;
             m_Grid.CellBeginEdit += (s, e) =>
             {
-                // The lookup's data source may have been set or filled since the columns were made.
+                // The editor lists the display texts of the lookup's rows as they are now; it opens on the one the cell holds.
                 DataGridViewComboBoxCell cell = m_Grid[e.ColumnIndex, e.RowIndex] as DataGridViewComboBoxCell;
                 if (cell == null) return;
                 RepositoryItemLookUpEdit lookup = (RepositoryItemLookUpEdit)((GridColumn)m_Grid.Columns[e.ColumnIndex].Tag).ColumnEdit;
-                object rows = LookupRows(lookup);
-                DataView now = cell.DataSource as DataView;
-                if (now == null || !(rows is DataView) || now.Table != ((DataView)rows).Table)
-                {
-                    cell.DataSource = rows;
-                    cell.DisplayMember = lookup.DisplayMember;
-                    cell.ValueMember = lookup.ValueMember;
-                }
+                cell.Items.Clear();
+                foreach (object row in lookup.Rows) cell.Items.Add(Convert.ToString(RepositoryItemLookUpEdit.Field(row, lookup.DisplayMember)));
             };
         }
 
@@ -207,15 +201,7 @@ namespace DevExpress.XtraGrid
             DataGridViewColumn c;
             RepositoryItemLookUpEdit lookup = col.ColumnEdit as RepositoryItemLookUpEdit;
             if (lookup != null)
-            {
-                c = new DataGridViewComboBoxColumn
-                {
-                    DataSource = LookupRows(lookup),
-                    DisplayMember = lookup.DisplayMember,
-                    ValueMember = lookup.ValueMember,
-                    DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing
-                };
-            }
+                c = new DataGridViewComboBoxColumn { CellTemplate = new LookupCell(), DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
             else c = new DataGridViewTextBoxColumn();
             c.Tag = col;
             c.Name = col.Name;
@@ -224,11 +210,14 @@ namespace DevExpress.XtraGrid
             return c;
         }
 
-        /// <summary>The rows a lookup column drops down: its own view of the lookup's table, apart from other bindings.</summary>
-        private static object LookupRows(RepositoryItemLookUpEdit lookup)
+        /// <summary>A lookup cell: the grid commits a chosen row itself (CommitLookup), so leaving the editor keeps what the cell holds.</summary>
+        private class LookupCell : DataGridViewComboBoxCell
         {
-            DataView rows = ListBindingHelper.GetList(lookup.DataSource) as DataView;
-            return rows == null ? (object)lookup.Rows : new DataView(rows.Table);
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle,
+                TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                return Value;
+            }
         }
 
         private static void UpdateColumn(DataGridViewColumn c, GridColumn col)
@@ -292,18 +281,18 @@ namespace DevExpress.XtraGrid
             GridColumn col = m_Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             if (view == null || col == null) return;
             object value = m_Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
-            using (BaseEdit editor = InPlaceEditor(col, value)) { }
+            using (BaseEdit editor = InPlaceEditor(col, value))
+                if (editor is LookUpEdit && value != null) col.ColumnEdit.RaiseEditValueChanged(editor);
             view.RaiseCellValueChanged(e.RowIndex, col, value);
         }
 
-        /// <summary>Makes the column's in-place editor holding the value; setting it raises the repository item's EditValueChanged.</summary>
+        /// <summary>Makes the column's in-place editor holding the value; a spin editor raises the repository item's EditValueChanged as it takes it, a lookup does not.</summary>
         private static BaseEdit InPlaceEditor(GridColumn col, object value)
         {
             RepositoryItemLookUpEdit lookup = col.ColumnEdit as RepositoryItemLookUpEdit;
             RepositoryItemSpinEdit spin = col.ColumnEdit as RepositoryItemSpinEdit;
-            BaseEdit editor = lookup != null ? new LookUpEdit(lookup) : spin != null ? (BaseEdit)new SpinEdit(spin) : null;
-            if (editor != null) editor.EditValue = value;
-            return editor;
+            if (lookup != null) return new LookUpEdit(lookup, value);
+            return spin == null ? null : new SpinEdit(spin) { EditValue = value };
         }
 
         /// <summary>A row chosen in a lookup's drop-down: the cell takes that row's ValueMember.</summary>
@@ -315,7 +304,6 @@ namespace DevExpress.XtraGrid
             m_Chosen = false;
             if (lookup == null || !m_Grid.IsCurrentCellInEditMode) return;
             int i = lookup.GetDataSourceRowIndex(lookup.DisplayMember, text);
-            m_Grid.CancelEdit();
             m_Grid.EndEdit();
             if (i >= 0) cell.Value = lookup.GetDataSourceValue(lookup.ValueMember, i);
         }
@@ -323,13 +311,15 @@ namespace DevExpress.XtraGrid
         /// <summary>A key in a cell editor: the column editor's KeyDown (Enter first posts the value), then the grid's and the view's.</summary>
         private void EditorKeyDown(Control ctl, KeyEventArgs k)
         {
+            if (ctl is ComboBox && k.KeyCode == Keys.F4) ((ComboBox)ctl).DroppedDown = true; // as Alt+Down does
             if (ctl is ComboBox && ((ComboBox)ctl).DroppedDown) return;
-            GridColumn col = m_Grid.CurrentCell == null ? null : m_Grid.Columns[m_Grid.CurrentCell.ColumnIndex].Tag as GridColumn;
+            DataGridViewCell cell = m_Grid.CurrentCell; // the form may move on when a lookup commits
+            GridColumn col = cell == null ? null : m_Grid.Columns[cell.ColumnIndex].Tag as GridColumn;
             if (col != null && col.ColumnEdit != null)
             {
-                if (k.KeyCode == Keys.Enter && ctl is ComboBox && m_Chosen) CommitLookup(ctl.Text);
+                if (k.KeyCode == Keys.Enter && ctl is ComboBox && !Equals(ctl.Text, cell.FormattedValue)) CommitLookup(ctl.Text);
                 else if (k.KeyCode == Keys.Enter) m_Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                using (BaseEdit editor = InPlaceEditor(col, m_Grid.CurrentCell.Value))
+                using (BaseEdit editor = InPlaceEditor(col, cell.Value))
                     col.ColumnEdit.RaiseKeyDown(editor, k);
             }
             OnGridKey(k);
@@ -361,6 +351,25 @@ namespace DevExpress.XtraGrid
                 if (keyData == Keys.Enter && EditingControl != null) EditorKeyDown(EditingControl, new KeyEventArgs(keyData));
                 return base.ProcessDialogKey(keyData);
             }
+
+            protected override void OnControlRemoved(ControlEventArgs e)
+            {
+                if (e.Control.Focused) Focus(); // an editor that closes with the focus hands it back to the grid
+                base.OnControlRemoved(e);
+            }
+
+            protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+            {
+                // F4 and Alt+Down (which begin the edit) open a lookup cell's list, and the keys that follow go to it.
+                ComboBox combo = EditingControl as ComboBox;
+                if (combo != null && (e.KeyCode == Keys.F4 || e.KeyData == (Keys.Alt | Keys.Down)))
+                {
+                    combo.Focus();
+                    combo.DroppedDown = true;
+                    return true;
+                }
+                return base.ProcessDataGridViewKey(e);
+            }
         }
 
         private void OnEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
@@ -370,11 +379,16 @@ namespace DevExpress.XtraGrid
             if (ctl.Tag as string == "hooked") return;
             ctl.Tag = "hooked";
             ComboBox combo = ctl as ComboBox;
-            // Mono raises SelectionChangeCommitted for a row chosen by mouse alone; by keyboard it moves the selection, then closes.
+            // Mono raises SelectionChangeCommitted for a row clicked in the list; Enter commits the highlighted row (EditorKeyDown).
+            // A list closed otherwise (Escape, a click outside it) shows again what the cell holds.
             if (combo != null)
             {
-                combo.SelectedIndexChanged += (s, a) => m_Chosen |= combo.DroppedDown || combo.ContainsFocus;
-                combo.DropDownClosed += (s, a) => BeginInvoke((Action)(() => { if (m_Chosen) CommitLookup(combo.Text); }));
+                combo.SelectionChangeCommitted += (s, a) => m_Chosen = true;
+                combo.DropDownClosed += (s, a) => BeginInvoke((Action)(() =>
+                {
+                    if (m_Chosen) CommitLookup(combo.Text);
+                    else if (m_Grid.EditingControl == combo) combo.SelectedIndex = combo.Items.IndexOf(m_Grid.CurrentCell.FormattedValue);
+                }));
             }
             ctl.KeyDown += (s, k) => EditorKeyDown(ctl, k);
             ctl.Leave += (s, a) =>
