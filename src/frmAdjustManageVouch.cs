@@ -264,7 +264,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             {
                 if (e.Value != null && ((e.Value).ToString() != ""))
                 {
-                    string strRoot = "<Root Action='QueryProuct' AdjustPriceNo='" + e.Value.ToString() + "' QueryType='QueryProductList' AdjustPriceID='{00000000-0000-0000-0000-000000000000}' />";
+                    string strRoot = "<Root Action='QueryProuct' AdjustPriceNo='" + System.Security.SecurityElement.Escape(e.Value.ToString()) + "' QueryType='QueryProductList' AdjustPriceID='{00000000-0000-0000-0000-000000000000}' />";
                     DataTable dt = null;
 
                     int iErrCode = base.m_BussDist.ExecuteBussiness("340003", ref strRoot, ref dt);
@@ -358,13 +358,13 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
 
 
                 // The new factory price and the new tier-one price must both be non-zero. For
-                // example, a row with a new factory price of 0 stops the whole save.
-                if (advBandedGridView1.GetRowCellValue(i, colOutPrice_f.FieldName) == null || float.Parse(advBandedGridView1.GetRowCellValue(i, colOutPrice_f.FieldName).ToString()) == 0)
+                // example, a row with a new factory price of 0, or none, stops the whole save.
+                if (advBandedGridView1.GetRowCellValue(i, colOutPrice_f.FieldName) == null || advBandedGridView1.GetRowCellValue(i, colOutPrice_f.FieldName).ToString() == "" || float.Parse(advBandedGridView1.GetRowCellValue(i, colOutPrice_f.FieldName).ToString()) == 0)
                 {
                     MessageBox.Show("现出厂价为0,不能保存！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
                 }
-                if (advBandedGridView1.GetRowCellValue(i, colPrice1_f.FieldName) == null || float.Parse(advBandedGridView1.GetRowCellValue(i, colPrice1_f.FieldName).ToString()) == 0)
+                if (advBandedGridView1.GetRowCellValue(i, colPrice1_f.FieldName) == null || advBandedGridView1.GetRowCellValue(i, colPrice1_f.FieldName).ToString() == "" || float.Parse(advBandedGridView1.GetRowCellValue(i, colPrice1_f.FieldName).ToString()) == 0)
                 {
                     MessageBox.Show("现一级价为0,不能保存！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return false;
@@ -608,10 +608,16 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                     }
                     DevExpress.Utils.WaitDialogForm mDialog = new DevExpress.Utils.WaitDialogForm("正在导出，请稍候");
                     string fileName = ShowSaveFileDialog("Microsoft Excel Document", "Microsoft Excel|*.xls");
-                    // An empty name means the dialog was cancelled, so nothing is exported.
-                    if (fileName.Trim() != "")
-                        advBandedGridView1.ExportToExcel(fileName);
-                    mDialog.Dispose();
+                    try
+                    {
+                        // An empty name means the dialog was cancelled, so nothing is exported.
+                        if (fileName.Trim() != "")
+                            advBandedGridView1.ExportToExcel(fileName);
+                    }
+                    finally
+                    {
+                        mDialog.Dispose();
+                    }
                 }
                 catch (Exception de)
                 {

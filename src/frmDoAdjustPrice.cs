@@ -188,9 +188,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         
             private void GetWareHouse()
             {
-                // The data source is set to false rather than null. The list is replaced only when
-                // the query returns a table.
-                bindingSource3.DataSource = false;
+                // The list is emptied first and replaced only when the query returns a table.
+                bindingSource3.DataSource = null;
                 cboWarehouse.EditValue = null; 
                 string strXML = "<Root Action='QueryAdjustPriceHead' QueryType='QueryWarehouse' />";
                 DataTable dtblOut = null;
@@ -1235,7 +1234,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             {
                 return;
             }
-            dtpDate.Value = DateTime.Today;
+            dtpDate.Value = date;
             if (GetFillData())
             {
                 // Supplementary mode starts only when the rows loaded. The edit permissions below

@@ -447,7 +447,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 string strWareNo;
                 if (e.KeyValue == 13)
                 {
-                    strWareNo = ((DevExpress.XtraEditors.LookUpEdit)sender).EditValue.ToString();
+                    strWareNo = System.Convert.ToString(((DevExpress.XtraEditors.LookUpEdit)sender).EditValue);
                     if (!WareNoIsOkTest(strWareNo)) gridView1.FocusedColumn = gridView1.Columns["fchrItemID"];
                     else
                     {
@@ -551,7 +551,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         {
             try
             {
-                string strWareNo = ((DevExpress.XtraEditors.LookUpEdit)sender).EditValue.ToString();
+                string strWareNo = System.Convert.ToString(((DevExpress.XtraEditors.LookUpEdit)sender).EditValue);
                 if (!WareNoIsOkTest(strWareNo))
                 {
                     gridView1.FocusedColumn = gridView1.Columns["fchrItemID"];
@@ -647,6 +647,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                     if (strWarehouseBarCodeTypeDetail == "" ||
                         strWarehouseBarCodeTypeDetail == "999")
                     {
+                        // As for colour, the default size is accepted and focus moves on.
+                        this.m_bState = true;
                         return;
                     }
                     myDataRow = OKTest(m_SizeAddInfoTable, "fchrCodeName", strWarehouseBarCodeTypeDetail);
@@ -738,7 +740,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         
         private void repositoryItemLookUpEdit_WareNo_EditValueChanged(object sender, System.EventArgs e)
         {
-            string strWareNo = ((DevExpress.XtraEditors.LookUpEdit)sender).EditValue.ToString();
+            string strWareNo = System.Convert.ToString(((DevExpress.XtraEditors.LookUpEdit)sender).EditValue);
             if (!WareNoIsOkTest(strWareNo))
             {
                 gridView1.FocusedColumn = gridView1.Columns["fchrItemID"];
@@ -990,11 +992,12 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 }
                 else
                 {
+                    // A refused save leaves the sheet, its imported barcodes and its buttons as
+                    // they were, so it can be saved again.
                     DisplayErrorInfo(strErrInfo, "保存单据失败");
+                    return;
                 }
-                // The imported barcode lists are cleared and the form is locked in the saved state
-                // whether the save succeeded or failed; after a failure the rows stay visible but
-                // can no longer be edited here.
+                // The imported barcode lists are cleared and the form is locked in the saved state.
                 m_LoadinDetailInfo.Rows.Clear();
                 m_BarCodeErrInfo.Rows.Clear();
                 conStatus_Save();
@@ -1385,12 +1388,16 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 }
                 WaitDialogForm waite = new WaitDialogForm("正在导出，请稍候");
                 string name = ShowSaveFileDialog("Microsoft Excel Document", "Microsoft Excel|*.xls");
-                // An empty name means the dialog was cancelled, so nothing is exported.
-                if (name.Trim() != "")
-                    gridView1.ExportToExcel(name);
-                // The wait dialog is closed only on the normal path; if the export throws, the
-                // catch shows the error and does not close it.
-                waite.Dispose();
+                try
+                {
+                    // An empty name means the dialog was cancelled, so nothing is exported.
+                    if (name.Trim() != "")
+                        gridView1.ExportToExcel(name);
+                }
+                finally
+                {
+                    waite.Dispose();
+                }
             }
             catch (System.Exception ex)
             {
@@ -1606,8 +1613,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                         DisplayErrorInfo(strXmlSheet, "审核失败");
                     }
                 }
-                // The audited state is applied even when the server refused the audit.
-                conStatus_Audit();
+                // The audited state is applied when the audit succeeded or the sheet was already
+                // audited; other refusals leave the buttons as they were.
+                if (intResult == 0 || strStatus == "Checked") conStatus_Audit();
             }
             catch (System.Exception ex)
             {

@@ -1237,6 +1237,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             chkType.Checked = true;
             chkCheck.Checked = false;
             m_ID = "";
+            DTBCode = null;
             DataTable dt = null;
             // Queries with the all-zero stock-taking ID only to get the empty detail layout bound
             // to the grid.
@@ -1399,21 +1400,21 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
 
         /// <summary>
         /// Add clears the sheet and the warehouse and adjustment selections, then opens edit mode
-        /// with the stock load and product entry unlocked.
+        /// with product entry unlocked; the stock load and the adjustment picker follow the form type.
         /// </summary>
         private void btnAdd_Click(object sender, EventArgs e)
         {
             ClearTxt();
             m_ID = "";
             EnabledBtn(false);
-            this.btnAjust.Enabled = true;
+            this.btnAjust.Enabled = this.TypeFrom == "ADJUST";
             strCustNO = "";
             strAdjustiD = "";
             strWID = "";
             chkProduct.Enabled = true;
             chkProduct.Checked = true;
-            this.btnSelect.Enabled = true;
-            this.btnAjust.Enabled = true;
+            this.btnSelect.Enabled = this.TypeFrom != "PART";
+            this.btnAjust.Enabled = this.TypeFrom == "ADJUST";
             this.cboWarehouse.Focus();
             cboWarehouse.Enabled = true;
             colProductNo1.OptionsColumn.AllowEdit = true;
@@ -1712,6 +1713,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                         this.m_ReceiptNo = txtReceiptNo.Text;
                     }
                     EnabledBtn(true);
+                    // The imported barcodes are saved with this sheet only.
+                    DTBCode = null;
                     System.Windows.Forms.MessageBox.Show("保存完成");
                     colQuant1.OptionsColumn.AllowEdit = false;
                     colProductNo1.OptionsColumn.AllowEdit = false;
@@ -2398,11 +2401,11 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         {
             int rowHandle = this.advBandedGridView1.FocusedRowHandle;
             //商品ID
-            string strProdID = this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeID", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex(this.repositoryItemLookUpEdit1.ValueMember, ((DevExpress.XtraEditors.LookUpEdit)sender).EditValue.ToString())).ToString();
+            string strProdID = System.Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeID", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex(this.repositoryItemLookUpEdit1.ValueMember, System.Convert.ToString(((DevExpress.XtraEditors.LookUpEdit)sender).EditValue))));
             //商品名称
-            string strProdName = this.repositoryItemLookUpEdit1.GetDataSourceValue(this.repositoryItemLookUpEdit1.DisplayMember, this.repositoryItemLookUpEdit1.GetDataSourceRowIndex(this.repositoryItemLookUpEdit1.ValueMember, ((DevExpress.XtraEditors.LookUpEdit)sender).EditValue.ToString())).ToString();
+            string strProdName = System.Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue(this.repositoryItemLookUpEdit1.DisplayMember, this.repositoryItemLookUpEdit1.GetDataSourceRowIndex(this.repositoryItemLookUpEdit1.ValueMember, System.Convert.ToString(((DevExpress.XtraEditors.LookUpEdit)sender).EditValue))));
             //单位
-            string strUnit = this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrUnit", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex(this.repositoryItemLookUpEdit1.ValueMember, ((DevExpress.XtraEditors.LookUpEdit)sender).EditValue.ToString())).ToString();
+            string strUnit = System.Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrUnit", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex(this.repositoryItemLookUpEdit1.ValueMember, System.Convert.ToString(((DevExpress.XtraEditors.LookUpEdit)sender).EditValue))));
 
             this.advBandedGridView1.SetRowCellValue(rowHandle, this.colProdName1, strProdName);//商品名称
             this.advBandedGridView1.SetRowCellValue(rowHandle, this.colProdcutID1, strProdID);//商品ID

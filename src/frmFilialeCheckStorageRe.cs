@@ -375,7 +375,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                         // is committed to the table before it is read.
                         this.grdRes.Focus();
                         this.advBandedGridView1.FocusedRowHandle = 0;
-                        this.advBandedGridView1.FocusedColumn = this.advBandedGridView1.Columns["colProductNo1"];
+                        this.advBandedGridView1.FocusedColumn = this.colProductNo1;
                         this.m_XML.LoadXml("<Root/>");
                         this.m_XML.DocumentElement.SetAttribute("Action", "SaveTakingVouchRE");
                         this.m_XML.DocumentElement.SetAttribute("fchrStockTakingID", this.m_ID);
@@ -384,11 +384,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                         this.m_XML.DocumentElement.SetAttribute("fdtmDate", this.dtpEndDate.Value.ToString());
                         this.m_XML.DocumentElement.SetAttribute("fchrWarehouseID", this.cboWarehouse.EditValue.ToString());
                         this.m_XML.DocumentElement.SetAttribute("fchrAduitingID", this.txtAuditer.Text.ToString());
-                        // The rows come from Source's table, not from the grid's data source. That
-                        // table is set only by getProductLst. If a sheet was reached through
-                        // LocateVouch, this cast or the row loop depends on Source already holding
-                        // a table.
-                        DataTable table2 = (DataTable)this.Source.DataSource;
+                        // The rows come from the grid's table, the one ClearValidRows has just cleaned.
+                        DataTable table2 = (DataTable)this.grdRes.DataSource;
                         int num8 = 0;
                         while (num8 < table2.Rows.Count)
                         {
@@ -639,7 +636,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                         MessageBox.Show("提示：暂无符合条件的盘点货号！");
                         this.btnSave.Enabled = false;
                     }
-                    // The same table feeds both Source, which Save reads, and the grid, so edits
+                    // The same table feeds both Source and the grid, which Save reads, so edits
                     // in the grid show up in what gets saved.
                     this.Source.DataSource = table;
                     this.grdRes.DataSource = table;
@@ -1192,6 +1189,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             this.repositoryItemLookUpEdit1.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             this.repositoryItemLookUpEdit1.ValidateOnEnterKey = true;
             this.repositoryItemLookUpEdit1.ValueMember = "fchrCode";
+            this.repositoryItemLookUpEdit1.EditValueChanged += new System.EventHandler(this.repositoryItemLookUpEdit1_EditValueChanged);
             // 
             // colProdName1
             // 
@@ -1307,6 +1305,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             this.repositoryItemLookUpEdit3.NullText = "";
             this.repositoryItemLookUpEdit3.PopupWidth = 250;
             this.repositoryItemLookUpEdit3.ValueMember = "fchrCodeName";
+            this.repositoryItemLookUpEdit3.QueryPopUp += new System.ComponentModel.CancelEventHandler(this.repositoryItemLookUpEdit3_QueryPopUp);
+            this.repositoryItemLookUpEdit3.CloseUp += new DevExpress.XtraEditors.Controls.CloseUpEventHandler(this.repositoryItemLookUpEdit3_CloseUp);
             // 
             // colOutPrice1
             // 
@@ -1915,12 +1915,13 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             int rowHandle = this.advBandedGridView1.FocusedRowHandle;
             LookUpEdit edit = (LookUpEdit)sender;
             // The three lookups repeat the same row search by product code. A code that is not in
-            // the list makes GetDataSourceValue return something whose ToString may throw.
-            string str = this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeID", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", edit.EditValue.ToString())).ToString();
-            string str2 = this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeName", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", edit.EditValue.ToString())).ToString();
-            string str3 = this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrUnit", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", edit.EditValue.ToString())).ToString();
+            // the list, or an empty one, gives empty values.
+            string str = Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeID", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", Convert.ToString(edit.EditValue))));
+            string str2 = Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeName", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", Convert.ToString(edit.EditValue))));
+            string str3 = Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrUnit", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", Convert.ToString(edit.EditValue))));
             this.advBandedGridView1.SetRowCellValue(rowHandle, this.colProdName1, str2);
             this.advBandedGridView1.SetRowCellValue(rowHandle, this.colProdcutID1, str);
+            this.advBandedGridView1.SetRowCellValue(rowHandle, this.colUnitName1, str3);
         }
     }
 }

@@ -87,6 +87,9 @@ namespace AdjustPriceManage.Tests
             Ui.Type(m_Grid, 0, "flotOutPrice_f", "0");
             m_Ui.Click(m_Form, "btnSave");
             Assert.Equal("现出厂价为0,不能保存！", m_Ui.Messages[1]);
+            Ui.Type(m_Grid, 0, "flotOutPrice_f", DBNull.Value);
+            m_Ui.Click(m_Form, "btnSave");
+            Assert.Equal("现出厂价为0,不能保存！", m_Ui.Messages[2]);
             Assert.Equal(0m, m_Ui.Number("SELECT COUNT(*) FROM AdjustPrice"));
         }
 

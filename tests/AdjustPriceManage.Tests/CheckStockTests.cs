@@ -90,6 +90,16 @@ namespace AdjustPriceManage.Tests
             Save();
             Assert.Equal("货号不能为空!", m_Ui.Messages[2]);
             Assert.Equal(0m, m_Ui.Number("SELECT COUNT(*) FROM CheckStock"));
+
+            // A save the server refuses can be made again.
+            Ui.Type(m_Grid, 0, "fchrItemID", P001);
+            m_Ui.Sql("CREATE TRIGGER refuse BEFORE INSERT ON CheckStock BEGIN SELECT RAISE(ABORT, 'refused'); END");
+            Save();
+            Assert.EndsWith("refused", m_Ui.Messages.Last());
+            m_Ui.Sql("DROP TRIGGER refuse");
+            Save();
+            Assert.Equal("新增单据成功", m_Ui.Messages.Last());
+            Assert.Equal(2m, m_Ui.Number("SELECT flotQuantity FROM CheckStockDetail"));
         }
 
         [Fact]

@@ -53,6 +53,9 @@ namespace AdjustPriceManage.Tests
             Assert.Equal(new object[] { 3m, 4700m, 300m }, Cells(form, 0, "flotDiffQuant", "flotSBPrice", "flotPrice"));
             m_Ui.Click(form, "btnAddDetail");
             Ui.Type(grid, 1, "fchrProductNo", "P002");
+            // A code that is not in the list leaves the line without a product.
+            Ui.Type(grid, 1, "fchrProductNo", "P999");
+            Assert.Equal(new object[] { "", "" }, Cells(form, 1, "fchrProductID", "fchrProductName"));
             m_Ui.Click(form, "btnDelDetail");
             Assert.Equal(1, View(form).RowCount);
             m_Ui.Click(form, "btnSave");
@@ -95,6 +98,8 @@ namespace AdjustPriceManage.Tests
             string file = Path.GetTempFileName();
             File.WriteAllLines(file, new[] { "BOX0001", "69012345678900020001", "NOSUCHCODE" });
             Form form = NewSheet("frmFilialeCheckStorage", "PART");
+            // A partial count offers neither the full stock load nor the adjustment picker.
+            Assert.False(m_Ui.Enabled(form, "btnSelect") || m_Ui.Enabled(form, "btnAjust"));
             GridControl grid = Ui.Get<GridControl>(form, "grdRes");
             m_Ui.Click(form, "btnAddDetail");
             Ui.Type(grid, 0, "fchrProductNo", "P001");
@@ -107,6 +112,16 @@ namespace AdjustPriceManage.Tests
             Assert.Equal(new object[] { "P001", 3m, 0m, 47m }, Cells(form, 0, "fchrProductNo", "flotBCodeQty", "flotQuantity", "flotDiffQuant"));
             Ui.Type(grid, 0, "flotQuantity", "2");
             Assert.Equal(45m, View(form).GetRowCellValue(0, "flotDiffQuant"));
+
+            // The barcodes imported for a sheet that was cancelled are not saved with the next one.
+            m_Ui.Click(form, "btnCancel");
+            m_Ui.Click(form, "btnAdd");
+            Ui.Get<LookUpEdit>(form, "cboWarehouse").EditValue = Warehouse1;
+            m_Ui.Click(form, "btnAddDetail");
+            Ui.Type(grid, 0, "fchrProductNo", "P001");
+            m_Ui.Click(form, "btnSave");
+            Assert.Equal("保存完成", m_Ui.Messages.Last());
+            Assert.Equal(0m, m_Ui.Number("SELECT COUNT(*) FROM SheetBarCode"));
         }
 
         [Fact]
