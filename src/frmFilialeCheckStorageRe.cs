@@ -118,7 +118,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             }
             else
             {
-                float num;
+                float value;
                 if ((e.Column == this.colProductNo1) || ((e.Column == this.colColor1) || (e.Column == this.colSize1)))
                 {
                     this.QueryProdStock(e.RowHandle);
@@ -132,17 +132,17 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                             // Difference = book stock − manual count − barcode count. For example,
                             // 10 − 6 − 3 gives 1.00. The value is stored as text with two
                             // decimals.
-                            num = (Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colQuant_ZB1.FieldName).ToString()) - Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colQuant1.FieldName).ToString())) - Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colCodeQuant.FieldName).ToString());
-                            this.advBandedGridView1.SetRowCellValue(e.RowHandle, this.colDiffQuant1, num.ToString("0.00"));
+                            value = (Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colQuant_ZB1.FieldName).ToString()) - Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colQuant1.FieldName).ToString())) - Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colCodeQuant.FieldName).ToString());
+                            this.advBandedGridView1.SetRowCellValue(e.RowHandle, this.colDiffQuant1, value.ToString("0.00"));
                             // Actual value = old price × (manual count + barcode count). For
                             // example, 5 × (6 + 3) gives 45.00.
-                            num = Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colOutPrice1.FieldName).ToString()) * (Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colQuant1.FieldName).ToString()) + Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colCodeQuant.FieldName).ToString()));
-                            this.advBandedGridView1.SetRowCellValue(e.RowHandle, this.colPrice_SJ, num.ToString("0.00"));
+                            value = Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colOutPrice1.FieldName).ToString()) * (Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colQuant1.FieldName).ToString()) + Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colCodeQuant.FieldName).ToString()));
+                            this.advBandedGridView1.SetRowCellValue(e.RowHandle, this.colPrice_SJ, value.ToString("0.00"));
                             // The difference value reads back the difference just written above,
                             // so the order of these steps matters. For example, 5 × 1.00 gives
                             // 5.00.
-                            num = Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colOutPrice1.FieldName).ToString()) * Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colDiffQuant1.FieldName).ToString());
-                            this.advBandedGridView1.SetRowCellValue(e.RowHandle, this.colPrice1, num.ToString("0.00"));
+                            value = Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colOutPrice1.FieldName).ToString()) * Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(e.RowHandle, this.colDiffQuant1.FieldName).ToString());
+                            this.advBandedGridView1.SetRowCellValue(e.RowHandle, this.colPrice1, value.ToString("0.00"));
                         }
                         catch
                         {
@@ -212,15 +212,15 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
 
         private void btnCheck_Click(object sender, EventArgs e)
         {
-            string str;
-            int num;
+            string strDate;
+            int resultDate;
             DataTable table = null;
             string extraInfo;
-            int num2;
-            DateTime f = DateTime.Parse(this.dtpEndDate.Text);
-            str = f.ToShortDateString();
-            num = this.isSettleAccounts(this.dtpEndDate.Text.ToString());
-            if (num != 0)
+            int lRes;
+            DateTime date = DateTime.Parse(this.dtpEndDate.Text);
+            strDate = date.ToShortDateString();
+            resultDate = this.isSettleAccounts(this.dtpEndDate.Text);
+            if (resultDate != 0)
             {
                 MessageBox.Show("单据日期所在月份已经结账，不能审核单据!");
             }
@@ -229,32 +229,32 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 // This second check runs after the 'WT' check has passed. A non-zero result here
                 // includes -1 (closed), so the prompt also appears in that case. It uses the
                 // intYear and intMaxMonth values that this call has just set.
-                int num8 = this.isSettleAccounts8(this.dtpEndDate.Text.ToString());
-                if (num8 != 0)
+                int result8 = this.isSettleAccounts8(this.dtpEndDate.Text);
+                if (result8 != 0)
                 {
                     // The fallback month is the month after the last closed one, wrapping December
                     // into January of the next year. For example, a last close of 2023-12 gives
                     // 2024-1.
-                    int num3 = int.Parse(this.intYear.ToString());
-                    int num4 = int.Parse(this.intMaxMonth.ToString());
-                    if (num4 >= 12)
+                    int intYear1 = this.intYear;
+                    int intMonth = this.intMaxMonth;
+                    if (intMonth >= 12)
                     {
-                        num3++;
-                        num4 = 1;
+                        intYear1++;
+                        intMonth = 1;
                     }
                     else
                     {
-                        num4++;
+                        intMonth++;
                     }
-                    // str2 is the 1st of the fallback month. Adding one month and then subtracting
-                    // that day's value (always 1) gives the last day of the month. For example,
-                    // 2024-2-01 becomes 2024-03-01, then 2024-02-29.
-                    string str2 = num3.ToString() + "-" + num4.ToString() + "-01";
-                    f = DateTime.Parse(str2.ToString());
-                    f = f.AddMonths(1);
-                    f = f.AddDays((double)-DateTime.Parse(str2.ToString()).Day);
-                    str = f.ToShortDateString();
-                    if (MessageBox.Show(string.Concat(new object[] { "盘点损益将自动会生成一张出库单，【", num3, "】年【", num4, "】月的出库单没有结账，自动生成的出库单只能保存在【", num3, "】年【", num4, "】月月末（", str, "），\n您是否要保存，请确认(Y/N)" }), "提示", MessageBoxButtons.YesNo) == DialogResult.No)
+                    // ndteSql is the 1st of the fallback month. Adding one month and then
+                    // subtracting that day's value (always 1) gives the last day of the month. For
+                    // example, 2024-2-01 becomes 2024-03-01, then 2024-02-29.
+                    string ndteSql = intYear1.ToString() + "-" + intMonth.ToString() + "-01";
+                    date = DateTime.Parse(ndteSql);
+                    date = date.AddMonths(1);
+                    date = date.AddDays(-DateTime.Parse(ndteSql).Day);
+                    strDate = date.ToShortDateString();
+                    if (MessageBox.Show("盘点损益将自动会生成一张出库单，【" + intYear1 + "】年【" + intMonth + "】月的出库单没有结账，自动生成的出库单只能保存在【" + intYear1 + "】年【" + intMonth + "】月月末（" + strDate + "），\n您是否要保存，请确认(Y/N)", "提示", MessageBoxButtons.YesNo) == DialogResult.No)
                     {
                         return;
                     }
@@ -265,13 +265,13 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 {
                     if ((this.txtReceiptNo.Text != null) && (this.txtReceiptNo.Text.Trim() != ""))
                     {
-                        // The audit sends the adjusted month-end date in str, not the date from
-                        // the picker, so the generated stock-out lands in the open month.
-                        extraInfo = "<Root Action='AuditTakingVouch' fchrReceiptno='" + this.txtReceiptNo.Text.Trim() + "' ReceiptID='" + this.m_ID + "' strWID='" + this.strWID + "' strWNO='" + this.strCustNO + "' strOrderDate='" + str + "' />";
+                        // The audit sends the adjusted month-end date in strDate, not the date
+                        // from the picker, so the generated stock-out lands in the open month.
+                        extraInfo = "<Root Action='AuditTakingVouch' fchrReceiptno='" + this.txtReceiptNo.Text.Trim() + "' ReceiptID='" + this.m_ID + "' strWID='" + this.strWID + "' strWNO='" + this.strCustNO + "' strOrderDate='" + strDate + "' />";
                         // Saving and auditing go through the same business code. The Action
                         // attribute tells the two apart.
-                        num2 = this.m_BussDist.ExecuteBussiness("340002", ref extraInfo, ref table);
-                        if (num2 == 0)
+                        lRes = this.m_BussDist.ExecuteBussiness("340002", ref extraInfo, ref table);
+                        if (lRes == 0)
                         {
                             this.chkCheck.Checked = true;
                             this.EnabledBtn(true);
@@ -308,49 +308,49 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         private void btnSave_Click(object sender, EventArgs e)
         {
             DataTable table = null;
-            DateTime time = DateTime.Parse(this.dtpEndDate.Text);
-            string str = time.ToShortDateString();
+            DateTime date = DateTime.Parse(this.dtpEndDate.Text);
+            string strDate = date.ToShortDateString();
             // Only -1 blocks the save. A result of 1 moves the date into the open month after the
             // user confirms.
-            int num = this.isSettleAccounts(this.dtpEndDate.Text.ToString());
-            if (num == -1)
+            int resultDate = this.isSettleAccounts(this.dtpEndDate.Text);
+            if (resultDate == -1)
             {
                 MessageBox.Show("仓库盘点单据日期所在月份已经结账，不能保存单据!");
             }
             else
             {
-                int num6;
-                int num7;
-                string str2;
+                int intYear1;
+                int intMonth;
+                string ndteSql;
                 DialogResult result;
                 string extraInfo;
-                int num10;
-                if (num == 1)
+                int lRes;
+                if (resultDate == 1)
                 {
-                    num6 = int.Parse(this.intYear.ToString());
-                    num7 = int.Parse(this.intMaxMonth.ToString());
-                    if (num7 >= 12)
+                    intYear1 = this.intYear;
+                    intMonth = this.intMaxMonth;
+                    if (intMonth >= 12)
                     {
-                        num6++;
-                        num7 = 1;
+                        intYear1++;
+                        intMonth = 1;
                     }
                     else
                     {
-                        num7++;
+                        intMonth++;
                     }
-                    str2 = num6.ToString() + "-" + num7.ToString() + "-01";
-                    time = DateTime.Parse(str2.ToString());
-                    time = time.AddMonths(1);
-                    time = time.AddDays((double)-DateTime.Parse(str2.ToString()).Day);
-                    str = time.ToShortDateString();
-                    result = MessageBox.Show(string.Concat(new object[] { "【", num6, "】年【", num7, "】月的仓库盘点单没有结账，该单据默认保存在【", num6, "】年【", num7, "】月月末（", str, "），\n您是否要保存，请确认(Y/N)" }), "提示", MessageBoxButtons.YesNo);
+                    ndteSql = intYear1.ToString() + "-" + intMonth.ToString() + "-01";
+                    date = DateTime.Parse(ndteSql);
+                    date = date.AddMonths(1);
+                    date = date.AddDays(-DateTime.Parse(ndteSql).Day);
+                    strDate = date.ToShortDateString();
+                    result = MessageBox.Show("【" + intYear1 + "】年【" + intMonth + "】月的仓库盘点单没有结账，该单据默认保存在【" + intYear1 + "】年【" + intMonth + "】月月末（" + strDate + "），\n您是否要保存，请确认(Y/N)", "提示", MessageBoxButtons.YesNo);
                     if (result == DialogResult.No)
                     {
                         return;
                     }
                     // The chosen month-end date is written back to the picker so that fdtmDate in
                     // the XML below carries it.
-                    this.dtpEndDate.Text = str;
+                    this.dtpEndDate.Text = strDate;
                 }
                 if ((this.cboWarehouse.EditValue == null) || (this.cboWarehouse.EditValue.ToString() == ""))
                 {
@@ -383,36 +383,36 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                         this.m_XML.DocumentElement.SetAttribute("fdtmCreateDate", this.dtpDate.Value.ToString());
                         this.m_XML.DocumentElement.SetAttribute("fdtmDate", this.dtpEndDate.Value.ToString());
                         this.m_XML.DocumentElement.SetAttribute("fchrWarehouseID", this.cboWarehouse.EditValue.ToString());
-                        this.m_XML.DocumentElement.SetAttribute("fchrAduitingID", this.txtAuditer.Text.ToString());
+                        this.m_XML.DocumentElement.SetAttribute("fchrAduitingID", this.txtAuditer.Text);
                         // The rows come from the grid's table, the one ClearValidRows has just cleaned.
-                        DataTable table2 = (DataTable)this.grdRes.DataSource;
-                        int num8 = 0;
-                        while (num8 < table2.Rows.Count)
+                        DataTable dtGrid = (DataTable)this.grdRes.DataSource;
+                        int i = 0;
+                        while (i < dtGrid.Rows.Count)
                         {
                             XmlElement element = this.m_XML.CreateElement("Row");
-                            element.SetAttribute("fchrProductNo", table2.Rows[num8]["fchrProductNo"].ToString());
-                            element.SetAttribute("fchrProductName", table2.Rows[num8]["fchrProductName"].ToString());
-                            element.SetAttribute("fchrUnitName", table2.Rows[num8]["fchrUnitName"].ToString());
-                            element.SetAttribute("fchrTrunkType", table2.Rows[num8]["fchrTrunkType"].ToString());
-                            element.SetAttribute("fchrColorType", table2.Rows[num8]["fchrColorType"].ToString());
-                            element.SetAttribute("fchrSizeAdd", table2.Rows[num8]["fchrSizeAdd"].ToString());
-                            element.SetAttribute("flotTrunkQuantity_ZB", table2.Rows[num8]["flotTrunkQuantity_ZB"].ToString());
-                            element.SetAttribute("flotTrunkQuantity", table2.Rows[num8]["flotTrunkQuantity"].ToString());
-                            element.SetAttribute("flotQuantity_ZB", table2.Rows[num8]["flotQuantity_ZB"].ToString());
-                            element.SetAttribute("flotBCodeQty", table2.Rows[num8]["flotBCodeQty"].ToString());
-                            element.SetAttribute("flotQuantity", table2.Rows[num8]["flotQuantity"].ToString());
-                            element.SetAttribute("fchrProductID", table2.Rows[num8]["fchrProductID"].ToString());
-                            element.SetAttribute("flotOutPrice", table2.Rows[num8]["flotOutPrice"].ToString());
-                            element.SetAttribute("flotPrice", table2.Rows[num8]["flotPrice"].ToString());
-                            element.SetAttribute("flotDiffQuant", table2.Rows[num8]["flotDiffQuant"].ToString());
-                            element.SetAttribute("flotZBPrice", table2.Rows[num8]["flotZBPrice"].ToString());
-                            element.SetAttribute("flotSBPrice", table2.Rows[num8]["flotSBPrice"].ToString());
+                            element.SetAttribute("fchrProductNo", dtGrid.Rows[i]["fchrProductNo"].ToString());
+                            element.SetAttribute("fchrProductName", dtGrid.Rows[i]["fchrProductName"].ToString());
+                            element.SetAttribute("fchrUnitName", dtGrid.Rows[i]["fchrUnitName"].ToString());
+                            element.SetAttribute("fchrTrunkType", dtGrid.Rows[i]["fchrTrunkType"].ToString());
+                            element.SetAttribute("fchrColorType", dtGrid.Rows[i]["fchrColorType"].ToString());
+                            element.SetAttribute("fchrSizeAdd", dtGrid.Rows[i]["fchrSizeAdd"].ToString());
+                            element.SetAttribute("flotTrunkQuantity_ZB", dtGrid.Rows[i]["flotTrunkQuantity_ZB"].ToString());
+                            element.SetAttribute("flotTrunkQuantity", dtGrid.Rows[i]["flotTrunkQuantity"].ToString());
+                            element.SetAttribute("flotQuantity_ZB", dtGrid.Rows[i]["flotQuantity_ZB"].ToString());
+                            element.SetAttribute("flotBCodeQty", dtGrid.Rows[i]["flotBCodeQty"].ToString());
+                            element.SetAttribute("flotQuantity", dtGrid.Rows[i]["flotQuantity"].ToString());
+                            element.SetAttribute("fchrProductID", dtGrid.Rows[i]["fchrProductID"].ToString());
+                            element.SetAttribute("flotOutPrice", dtGrid.Rows[i]["flotOutPrice"].ToString());
+                            element.SetAttribute("flotPrice", dtGrid.Rows[i]["flotPrice"].ToString());
+                            element.SetAttribute("flotDiffQuant", dtGrid.Rows[i]["flotDiffQuant"].ToString());
+                            element.SetAttribute("flotZBPrice", dtGrid.Rows[i]["flotZBPrice"].ToString());
+                            element.SetAttribute("flotSBPrice", dtGrid.Rows[i]["flotSBPrice"].ToString());
                             this.m_XML.DocumentElement.AppendChild(element);
-                            num8++;
+                            i++;
                         }
                         extraInfo = this.m_XML.OuterXml;
-                        num10 = this.m_BussDist.ExecuteBussiness("340002", ref extraInfo, ref table);
-                        if (num10 == 0)
+                        lRes = this.m_BussDist.ExecuteBussiness("340002", ref extraInfo, ref table);
+                        if (lRes == 0)
                         {
                             // A new sheet gets its ID and receipt number from the reply and is
                             // then reloaded with LocateVouch. An existing sheet keeps its ID.
@@ -521,25 +521,25 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             System.Data.DataColumn column2 = new System.Data.DataColumn("ErrMsg");
             column2.DataType = typeof(string);
             table.Columns.Add(column2);
-            int num = 0;
+            int i = 0;
             // The rows are collected in a first pass and removed in a second, backward pass, so
             // removal does not disturb the indexes.
-            while (num < dtCode.Rows.Count)
+            while (i < dtCode.Rows.Count)
             {
-                if (float.Parse(dtCode.Rows[num]["flotQuantity"].ToString()) < 1f)
+                if (float.Parse(dtCode.Rows[i]["flotQuantity"].ToString()) < 1f)
                 {
                     System.Data.DataRow row = table.NewRow();
-                    row["BCode"] = dtCode.Rows[num]["fchrProductCode"].ToString();
-                    row["ErrMsg"] = dtCode.Rows[num]["fchrItemName"].ToString();
+                    row["BCode"] = dtCode.Rows[i]["fchrProductCode"].ToString();
+                    row["ErrMsg"] = dtCode.Rows[i]["fchrItemName"].ToString();
                     table.Rows.Add(row);
                 }
-                num++;
+                i++;
             }
-            for (num = dtCode.Rows.Count - 1; num >= 0; num--)
+            for (i = dtCode.Rows.Count - 1; i >= 0; i--)
             {
-                if (float.Parse(dtCode.Rows[num]["flotQuantity"].ToString()) < 1f)
+                if (float.Parse(dtCode.Rows[i]["flotQuantity"].ToString()) < 1f)
                 {
-                    dtCode.Rows.RemoveAt(num);
+                    dtCode.Rows.RemoveAt(i);
                 }
             }
             if ((table != null) && (table.Rows.Count > 0))
@@ -623,8 +623,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 this.m_XML.DocumentElement.SetAttribute("QueryType", "QueryProdStock2");
                 this.m_XML.DocumentElement.SetAttribute("AdjustID", this.strAdjustiD);
                 string extraInfo = this.m_XML.OuterXml;
-                int num = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
-                if (num == 0)
+                int lRes = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
+                if (lRes == 0)
                 {
                     // An empty result disables Save, because there is nothing to count.
                     if (table.Rows.Count > 0)
@@ -662,17 +662,17 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
 
         private void GetSize(int lRow)
         {
-            string str = "";
+            string strProdID = "";
             if (this.advBandedGridView1.GetRowCellValue(lRow, this.colProdcutID1.FieldName) != null)
             {
-                str = this.advBandedGridView1.GetRowCellValue(lRow, this.colProdcutID1.FieldName).ToString();
+                strProdID = this.advBandedGridView1.GetRowCellValue(lRow, this.colProdcutID1.FieldName).ToString();
             }
-            string extraInfo = "<Root Action='Query'  QueryType='QuerySize' fchrProductID='" + str + "'  />";
+            string extraInfo = "<Root Action='Query'  QueryType='QuerySize' fchrProductID='" + strProdID + "'  />";
             DataTable table = null;
-            int num = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
+            int lRes = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
             // Only negative codes count as failures here. getProductLst, by contrast, requires
             // exactly 0.
-            if (num < 0)
+            if (lRes < 0)
             {
                 this.DisplayErrorInfo(extraInfo, "读取尺寸失败！");
             }
@@ -689,8 +689,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         {
             string extraInfo = "<Root Action='Query'  QueryType='QueryWarehouse' />";
             DataTable table = null;
-            int num = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
-            if (num < 0)
+            int lRes = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
+            if (lRes < 0)
             {
                 this.DisplayErrorInfo(extraInfo, "读取仓库档案失败！");
             }
@@ -707,8 +707,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         {
             string extraInfo = "<Root Action='Query'   QueryType='QueryProductList' />";
             DataTable table = null;
-            int num = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
-            if (num < 0)
+            int lRes = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
+            if (lRes < 0)
             {
                 this.DisplayErrorInfo(extraInfo, "读取货号失败！");
             }
@@ -722,8 +722,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         {
             DataTable table = null;
             string extraInfo = "<Root Action='Query'  QueryType='QueryColor' />";
-            int num = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
-            if (num < 0)
+            int lRes = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
+            if (lRes < 0)
             {
                 this.DisplayErrorInfo(extraInfo, "读取颜色失败！");
             }
@@ -734,8 +734,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                     this.bindColor.DataSource = table;
                 }
                 extraInfo = "<Root Action='Query'  QueryType='QueryTrunk' />";
-                num = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
-                if (num < 0)
+                lRes = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
+                if (lRes < 0)
                 {
                     this.DisplayErrorInfo(extraInfo, "读取装箱方式失败！");
                 }
@@ -1621,85 +1621,85 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         /// </summary>
         private int isSettleAccounts(string orderDate)
         {
-            int num = 0;
-            DateTime time = DateTime.Parse(orderDate.ToString());
-            int num2 = int.Parse(time.Month.ToString());
-            int num3 = int.Parse(time.Year.ToString());
-            int num4 = num2;
-            int num5 = 0;
-            string str = "0";
+            int result = 0;
+            DateTime date = DateTime.Parse(orderDate);
+            int month = date.Month;
+            int year = date.Year;
+            int endMonth = month;
+            int iDateDiff = 0;
+            string status = "0";
             string extraInfo = "";
-            int num7 = 0;
-            DataSet set = null;
-            DataSet set2 = null;
-            DataSet set3 = null;
+            int lRes = 0;
+            DataSet dsEnd = null;
+            DataSet dsStatus = null;
+            DataSet dsDateDiff = null;
             extraInfo = "<Root Action='getSettleAccountsDate' strKey='WT' />";
-            num7 = this.m_BussDist.Query("300003", ref extraInfo, ref set);
-            if ((set != null) && (set.Tables.Count > 0))
+            lRes = this.m_BussDist.Query("300003", ref extraInfo, ref dsEnd);
+            if ((dsEnd != null) && (dsEnd.Tables.Count > 0))
             {
-                if (set.Tables[0].Rows.Count > 0)
+                if (dsEnd.Tables[0].Rows.Count > 0)
                 {
-                    DateTime time3;
-                    time3 = DateTime.Parse(set.Tables[0].Rows[0]["fdtmEnd"].ToString());
-                    num4 = int.Parse(time3.Month.ToString());
-                    this.intMaxMonth = num4;
-                    this.intYear = int.Parse(time3.Year.ToString());
+                    DateTime endDate;
+                    endDate = DateTime.Parse(dsEnd.Tables[0].Rows[0]["fdtmEnd"].ToString());
+                    endMonth = endDate.Month;
+                    this.intMaxMonth = endMonth;
+                    this.intYear = endDate.Year;
                     // For a date before the last closed end date, the month's own status decides.
                     // Status "1" means closed, and a missing status row also counts as closed.
-                    if (time < time3)
+                    if (date < endDate)
                     {
-                        extraInfo = "<Root Action='isSettleAccounts' strKey='WT' strMonth='" + num2 + "' strYear='" + num3 + "' />";
-                        num7 = this.m_BussDist.Query("300003", ref extraInfo, ref set2);
-                        if ((set2 != null) && (set2.Tables.Count > 0) && (set2.Tables[0].Rows.Count > 0))
+                        extraInfo = "<Root Action='isSettleAccounts' strKey='WT' strMonth='" + month + "' strYear='" + year + "' />";
+                        lRes = this.m_BussDist.Query("300003", ref extraInfo, ref dsStatus);
+                        if ((dsStatus != null) && (dsStatus.Tables.Count > 0) && (dsStatus.Tables[0].Rows.Count > 0))
                         {
-                            str = set2.Tables[0].Rows[0]["fbitStatus"].ToString();
-                            if (str == "0")
+                            status = dsStatus.Tables[0].Rows[0]["fbitStatus"].ToString();
+                            if (status == "0")
                             {
-                                num = 0;
+                                result = 0;
                             }
-                            else if (str == "1")
+                            else if (status == "1")
                             {
-                                num = -1;
+                                result = -1;
                             }
                         }
                         else
                         {
-                            num = -1;
+                            result = -1;
                         }
                     }
-                    else if (time > time3)
+                    else if (date > endDate)
                     {
                         // For a date after the end date, the server computes the gap. A gap of
                         // exactly 1 counts as open. Any other gap, including a missing row (which
                         // leaves the gap at 0), makes the caller move the date to the month after
                         // the last closed one.
-                        extraInfo = "<Root Action='getDateDiff' dtmThisDate='" + time + "' dtmEndDate='" + time3 + "' />";
-                        num7 = this.m_BussDist.Query("300003", ref extraInfo, ref set3);
-                        if ((set3 != null) && (set3.Tables.Count > 0))
+                        extraInfo = "<Root Action='getDateDiff' dtmThisDate='" + date + "' dtmEndDate='" + endDate + "' />";
+                        lRes = this.m_BussDist.Query("300003", ref extraInfo, ref dsDateDiff);
+                        if ((dsDateDiff != null) && (dsDateDiff.Tables.Count > 0))
                         {
-                            if (set3.Tables[0].Rows.Count > 0)
+                            if (dsDateDiff.Tables[0].Rows.Count > 0)
                             {
-                                num5 = int.Parse(set3.Tables[0].Rows[0]["intDateFiff"].ToString());
+                                iDateDiff = int.Parse(dsDateDiff.Tables[0].Rows[0]["intDateFiff"].ToString());
                             }
                         }
-                        if (num5 == 1)
+                        if (iDateDiff == 1)
                         {
-                            num = 0;
+                            result = 0;
                         }
                         else
                         {
-                            num = 1;
+                            result = 1;
                         }
                     }
-                    else if (time == time3)
+                    else if (date == endDate)
                     {
-                        num = -1;
+                        result = -1;
                     }
                 }
-                return num;
+                return result;
             }
-            num = 0;
-            return num;
+            result = 0;
+            return result;
         }
 
         /// <summary>
@@ -1709,79 +1709,79 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         /// </summary>
         private int isSettleAccounts8(string orderDate)
         {
-            int num = 0;
-            DateTime time = DateTime.Parse(orderDate.ToString());
-            int num2 = int.Parse(time.Month.ToString());
-            int num3 = int.Parse(time.Year.ToString());
-            int num4 = num2;
-            int num5 = 0;
-            string str = "0";
+            int result = 0;
+            DateTime date = DateTime.Parse(orderDate);
+            int month = date.Month;
+            int year = date.Year;
+            int endMonth = month;
+            int iDateDiff = 0;
+            string status = "0";
             string extraInfo = "";
-            int num7 = 0;
-            DataSet set = null;
-            DataSet set2 = null;
-            DataSet set3 = null;
+            int lRes = 0;
+            DataSet dsEnd = null;
+            DataSet dsStatus = null;
+            DataSet dsDateDiff = null;
             extraInfo = "<Root Action='getSettleAccountsDate' strKey='CK' />";
-            num7 = this.m_BussDist.Query("300003", ref extraInfo, ref set);
-            if ((set != null) && (set.Tables.Count > 0))
+            lRes = this.m_BussDist.Query("300003", ref extraInfo, ref dsEnd);
+            if ((dsEnd != null) && (dsEnd.Tables.Count > 0))
             {
-                if (set.Tables[0].Rows.Count > 0)
+                if (dsEnd.Tables[0].Rows.Count > 0)
                 {
                     // The end date is parsed again for every comparison below. All of them read
                     // the same row, so the results match those of isSettleAccounts.
-                    num4 = int.Parse(DateTime.Parse(set.Tables[0].Rows[0]["fdtmEnd"].ToString()).Month.ToString());
-                    this.intMaxMonth = num4;
-                    this.intYear = int.Parse(DateTime.Parse(set.Tables[0].Rows[0]["fdtmEnd"].ToString()).Year.ToString());
-                    if (time < DateTime.Parse(set.Tables[0].Rows[0]["fdtmEnd"].ToString()))
+                    endMonth = DateTime.Parse(dsEnd.Tables[0].Rows[0]["fdtmEnd"].ToString()).Month;
+                    this.intMaxMonth = endMonth;
+                    this.intYear = DateTime.Parse(dsEnd.Tables[0].Rows[0]["fdtmEnd"].ToString()).Year;
+                    if (date < DateTime.Parse(dsEnd.Tables[0].Rows[0]["fdtmEnd"].ToString()))
                     {
-                        extraInfo = "<Root Action='isSettleAccounts' strKey='CK' strMonth='" + num2 + "' strYear='" + num3 + "' />";
-                        num7 = this.m_BussDist.Query("300003", ref extraInfo, ref set2);
-                        if ((set2 != null) && (set2.Tables.Count > 0) && (set2.Tables[0].Rows.Count > 0))
+                        extraInfo = "<Root Action='isSettleAccounts' strKey='CK' strMonth='" + month + "' strYear='" + year + "' />";
+                        lRes = this.m_BussDist.Query("300003", ref extraInfo, ref dsStatus);
+                        if ((dsStatus != null) && (dsStatus.Tables.Count > 0) && (dsStatus.Tables[0].Rows.Count > 0))
                         {
-                            str = set2.Tables[0].Rows[0]["fbitStatus"].ToString();
-                            if (str == "0")
+                            status = dsStatus.Tables[0].Rows[0]["fbitStatus"].ToString();
+                            if (status == "0")
                             {
-                                num = 0;
+                                result = 0;
                             }
-                            else if (str == "1")
+                            else if (status == "1")
                             {
-                                num = -1;
+                                result = -1;
                             }
                         }
                         else
                         {
-                            num = -1;
+                            result = -1;
                         }
                     }
-                    else if (time > DateTime.Parse(set.Tables[0].Rows[0]["fdtmEnd"].ToString()))
+                    else if (date > DateTime.Parse(dsEnd.Tables[0].Rows[0]["fdtmEnd"].ToString()))
                     {
-                        extraInfo = "<Root Action='getDateDiff' dtmThisDate='" + time + "' dtmEndDate='" + DateTime.Parse(set.Tables[0].Rows[0]["fdtmEnd"].ToString()) + "' />";
-                        num7 = this.m_BussDist.Query("300003", ref extraInfo, ref set3);
-                        if ((set3 != null) && (set3.Tables.Count > 0))
+                        extraInfo = "<Root Action='getDateDiff' dtmThisDate='" + date + "' dtmEndDate='" + DateTime.Parse(dsEnd.Tables[0].Rows[0]["fdtmEnd"].ToString()) + "' />";
+                        lRes = this.m_BussDist.Query("300003", ref extraInfo, ref dsDateDiff);
+                        if ((dsDateDiff != null) && (dsDateDiff.Tables.Count > 0))
                         {
-                            if (set3.Tables[0].Rows.Count > 0)
+                            if (dsDateDiff.Tables[0].Rows.Count > 0)
                             {
-                                num5 = int.Parse(set3.Tables[0].Rows[0]["intDateFiff"].ToString());
+                                iDateDiff = int.Parse(dsDateDiff.Tables[0].Rows[0]["intDateFiff"].ToString());
                             }
                         }
-                        if (num5 == 1)
+                        if (iDateDiff == 1)
                         {
-                            num = 0;
+                            result = 0;
                         }
                         else
                         {
-                            num = 1;
+                            result = 1;
                         }
                     }
-                    else if (time == DateTime.Parse(set.Tables[0].Rows[0]["fdtmEnd"].ToString()))
+                    else if (date == DateTime.Parse(dsEnd.Tables[0].Rows[0]["fdtmEnd"].ToString()))
                     {
-                        num = -1;
+                        result = -1;
                     }
                 }
-                return num;
+                return result;
             }
-            num = 0;
-            return num;
+            result = 0;
+            return result;
         }
 
         private void LocateVouch(string QueryBotton)
@@ -1790,8 +1790,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             // The receipt number is concatenated into the XML unescaped. ButtomType is sent as
             // given ("0" from the callers shown).
             string extraInfo = "<Root Action='Query'  QueryType='QueryTakingVouch'  fchrReceiptNo='" + this.m_ReceiptNo + "' ButtomType='" + QueryBotton + "' fchrStockTakingID='{00000000-0000-0000-0000-000000000000}' />";
-            int num = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
-            if (num < 0)
+            int lRes = this.m_BussDist.ExecuteBussiness("340003", ref extraInfo, ref table);
+            if (lRes < 0)
             {
                 this.DisplayErrorInfo(extraInfo, "读取盘点单信息失败");
             }
@@ -1811,16 +1811,16 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 // table. The index lookup simply stops if no row matches.
                 this.cboWarehouse.Properties.ReadOnly = false;
                 this.cboWarehouse.EditValue = base.getAttribute("fchrWarehouseID").ToString();
-                DataTable table2 = (DataTable)this.bindingSource1.DataSource;
-                int num2 = 0;
-                while (num2 < table2.Rows.Count)
+                DataTable dtWarehouse = (DataTable)this.bindingSource1.DataSource;
+                int i = 0;
+                while (i < dtWarehouse.Rows.Count)
                 {
-                    if (table2.Rows[num2]["fchrCodeID"].ToString() == base.getAttribute("fchrWarehouseID").ToString())
+                    if (dtWarehouse.Rows[i]["fchrCodeID"].ToString() == base.getAttribute("fchrWarehouseID").ToString())
                     {
-                        this.cboWarehouse.ItemIndex = num2;
+                        this.cboWarehouse.ItemIndex = i;
                         break;
                     }
-                    num2++;
+                    i++;
                 }
                 this.grdRes.DataSource = table;
                 this.EnabledBtn(true);
@@ -1829,7 +1829,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
 
         private void QueryProdStock(int lRow)
         {
-            string str;
+            string strSql;
             // Book stock is cleared unless the product ID, product number, size, colour and
             // warehouse are all present.
             if (
@@ -1860,12 +1860,12 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                     this.m_XML.DocumentElement.SetAttribute("fchrColor", "999");
                     this.m_XML.DocumentElement.SetAttribute("fchrSize", "999");
                 }
-                str = this.m_XML.OuterXml;
+                strSql = this.m_XML.OuterXml;
                 DataTable table = null;
-                int num = this.m_BussDist.ExecuteBussiness("340003", ref str, ref table);
-                if (num < 0)
+                int lRes = this.m_BussDist.ExecuteBussiness("340003", ref strSql, ref table);
+                if (lRes < 0)
                 {
-                    this.DisplayErrorInfo(str, "取帐面数！");
+                    this.DisplayErrorInfo(strSql, "取帐面数！");
                 }
                 else
                 {
@@ -1880,11 +1880,11 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                         }
                         else
                         {
-                            float num2;
+                            float bookValue;
                             this.advBandedGridView1.SetRowCellValue(lRow, this.colQuant_ZB1.FieldName, table.Rows[0]["flotQuantity_ZB"].ToString());
                             this.advBandedGridView1.SetRowCellValue(lRow, this.colOutPrice1.FieldName, table.Rows[0]["flotOutPrice"].ToString());
-                            num2 = Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(lRow, this.colOutPrice1.FieldName).ToString()) * Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(lRow, this.colQuant_ZB1.FieldName).ToString());
-                            this.advBandedGridView1.SetRowCellValue(lRow, this.colPrice_ZB, num2.ToString("0.00"));
+                            bookValue = Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(lRow, this.colOutPrice1.FieldName).ToString()) * Convert.ToSingle(this.advBandedGridView1.GetRowCellValue(lRow, this.colQuant_ZB1.FieldName).ToString());
+                            this.advBandedGridView1.SetRowCellValue(lRow, this.colPrice_ZB, bookValue.ToString("0.00"));
                             // Resetting the manual count to 0 fires CellValueChanged, which
                             // recalculates the difference and the values.
                             this.advBandedGridView1.SetRowCellValue(lRow, this.colQuant1, "0");
@@ -1916,12 +1916,12 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             LookUpEdit edit = (LookUpEdit)sender;
             // The three lookups repeat the same row search by product code. A code that is not in
             // the list, or an empty one, gives empty values.
-            string str = Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeID", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", Convert.ToString(edit.EditValue))));
-            string str2 = Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeName", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", Convert.ToString(edit.EditValue))));
-            string str3 = Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrUnit", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", Convert.ToString(edit.EditValue))));
-            this.advBandedGridView1.SetRowCellValue(rowHandle, this.colProdName1, str2);
-            this.advBandedGridView1.SetRowCellValue(rowHandle, this.colProdcutID1, str);
-            this.advBandedGridView1.SetRowCellValue(rowHandle, this.colUnitName1, str3);
+            string strProdID = Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeID", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", Convert.ToString(edit.EditValue))));
+            string strProdName = Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrCodeName", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", Convert.ToString(edit.EditValue))));
+            string strUnit = Convert.ToString(this.repositoryItemLookUpEdit1.GetDataSourceValue("fchrUnit", this.repositoryItemLookUpEdit1.GetDataSourceRowIndex("fchrCode", Convert.ToString(edit.EditValue))));
+            this.advBandedGridView1.SetRowCellValue(rowHandle, this.colProdName1, strProdName);
+            this.advBandedGridView1.SetRowCellValue(rowHandle, this.colProdcutID1, strProdID);
+            this.advBandedGridView1.SetRowCellValue(rowHandle, this.colUnitName1, strUnit);
         }
     }
 }
