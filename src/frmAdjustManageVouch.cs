@@ -573,8 +573,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         {
             SaveFileDialog SaveFileDialog1 = new SaveFileDialog();
             string Today = System.DateTime.Now.ToLocalTime().ToString();
-            string CreatePath = Today;
-            string strFileName = "调价单明细" + CreatePath;
+            string strFileName = "调价单明细" + Today;
             strFileName = strFileName.Replace(" ", "");
             strFileName = strFileName.Replace(":", "");
             strFileName = strFileName.Replace("-", "");

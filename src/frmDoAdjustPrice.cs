@@ -310,9 +310,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             int returnCur = 0;
             DataSet settleAccounts = null, theSettle = null, ds = null;
             DateTime temp;
-            DateTime miDate = DateTime.Parse(orderDate.ToString());
-            int miMonth = int.Parse(miDate.Month.ToString());            
-            int miYear = int.Parse(miDate.Year.ToString());
+            DateTime miDate = DateTime.Parse(orderDate);
+            int miMonth = miDate.Month;            
+            int miYear = miDate.Year;
             int end = miMonth;
             int conYear = 0;
             string strStatus = "0";
@@ -325,9 +325,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 // fdtmEnd from the first row is taken as the latest closing date. Its month and
                 // year are stored for the end-of-month calculation done by the callers.
                 temp = DateTime.Parse(settleAccounts.Tables[0].Rows[0]["fdtmEnd"].ToString());
-                end = int.Parse(temp.Month.ToString());
+                end = temp.Month;
                 intMaxMonth = end;
-                intYear = int.Parse(temp.Year.ToString());
+                intYear = temp.Year;
                 // For a date before the latest closing, the status of that date's own month
                 // decides the result. If no status row comes back, the month is treated as closed
                 // (-1).
@@ -398,9 +398,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             DataSet theSettle = null;
             DataSet ds = null;
             DateTime temp;
-            DateTime miDate = DateTime.Parse(orderDate.ToString());
-            int miMonth = int.Parse(miDate.Month.ToString());
-            int miYear = int.Parse(miDate.Year.ToString());
+            DateTime miDate = DateTime.Parse(orderDate);
+            int miMonth = miDate.Month;
+            int miYear = miDate.Year;
             int end = miMonth;
             int conYear = 0;
             string strStatus = "0";
@@ -412,9 +412,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             if (settleAccounts != null && settleAccounts.Tables.Count > 0 && settleAccounts.Tables[0].Rows.Count > 0)
             {
                 temp = DateTime.Parse(settleAccounts.Tables[0].Rows[0]["fdtmEnd"].ToString());
-                end = int.Parse(temp.Month.ToString());
+                end = temp.Month;
                 intMaxMonth = end;
-                intYear = int.Parse(temp.Year.ToString());
+                intYear = temp.Year;
                 if (miDate < temp)//单据日期小于最大结账时间
                 {
                     strData = "<Root Action='isSettleAccounts' strKey='TJW' strMonth='" + miMonth + "' strYear='" + miYear + "' />";
@@ -483,11 +483,11 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 // The customer mode checks closing state under key TJC and the warehouse mode
                 // under TJW. Both calls also set intYear and intMaxMonth, which the branch for a
                 // return of 1 reads, so the check must run before that branch.
-                retVal = isSettleAccounts(dtpDate.Text.ToString());
+                retVal = isSettleAccounts(dtpDate.Text);
             }
             else
             {
-                retVal = isSettleAccounts8(dtpDate.Text.ToString());
+                retVal = isSettleAccounts8(dtpDate.Text);
             }
 
             if (retVal == -1)
@@ -503,8 +503,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 // voucher is moved to the end of the month that follows the last closed month. If
                 // the last closed month is 12, the target month is 1 of the next year. If the last
                 // closed month is 5, the target is the last day of month 6 (the 30th).
-                int intTempYear = int.Parse(intYear.ToString());
-                int intTempMonth = int.Parse(intMaxMonth.ToString());
+                int intTempYear = intYear;
+                int intTempMonth = intMaxMonth;
 
                 if (intTempMonth < 12)
                 {
@@ -520,9 +520,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 // month. For example, month 2 gives the 1st of month 3 minus one day, the 28th or
                 // 29th.
                 string strData = intTempYear.ToString() + "-" + intTempMonth.ToString() + "-01";
-                date = DateTime.Parse(strData.ToString());
+                date = DateTime.Parse(strData);
                 date = date.AddMonths(1);
-                date = date.AddDays(-(DateTime.Parse(strData.ToString()).Day));
+                date = date.AddDays(-(DateTime.Parse(strData).Day));
                 strSavetime = date.ToShortDateString();
                 if (MessageBox.Show("【" + intTempYear + "】年【" + intTempMonth + "】月的调价单没有结账，该单据默认保存在【" + intTempYear + "】年【" + intTempMonth + "】月月末（" + strSavetime + "），\n您是否要保存，请确认(Y/N)", "提示", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
@@ -1191,11 +1191,11 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
 
             if (cbmAdjustType.SelectedIndex == 0)
             {
-                retVal = isSettleAccounts(dtpDate.Text.ToString());
+                retVal = isSettleAccounts(dtpDate.Text);
             }
             else
             {
-                retVal = isSettleAccounts8(dtpDate.Text.ToString());
+                retVal = isSettleAccounts8(dtpDate.Text);
             }
             if (retVal == -1)
             {
@@ -1205,8 +1205,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             else if (retVal == 1)
             {
 
-                int intTempYear = int.Parse(intYear.ToString());
-                int intTempMonth = int.Parse(intMaxMonth.ToString());
+                int intTempYear = intYear;
+                int intTempMonth = intMaxMonth;
 
                 if (intTempMonth < 12)
                 {
@@ -1218,9 +1218,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                     intTempMonth = 1;
                 }
                 string strData = intTempYear.ToString() + "-" + intTempMonth.ToString() + "-01";
-                date = DateTime.Parse(strData.ToString());
+                date = DateTime.Parse(strData);
                 date = date.AddMonths(1);
-                date = date.AddDays(-(DateTime.Parse(strData.ToString()).Day));
+                date = date.AddDays(-(DateTime.Parse(strData).Day));
                 strSavetime = date.ToShortDateString();
                 if (MessageBox.Show("【" + intTempYear + "】年【" + intTempMonth + "】月的调价单没有结账，该单据默认保存在【" + intTempYear + "】年【" + intTempMonth + "】月月末（" + strSavetime + "），\n您是否要保存，请确认(Y/N)", "提示", MessageBoxButtons.YesNo) == DialogResult.No)
                 {

@@ -1416,8 +1416,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             System.Windows.Forms.SaveFileDialog dlg = new SaveFileDialog();
             string DateNow;
             DateNow = System.DateTime.Now.ToLocalTime().ToString();
-            string str = DateNow;
-            string DefaultFileName = "现存量盘点" + str;
+            string DefaultFileName = "现存量盘点" + DateNow;
             DefaultFileName = DefaultFileName.Replace(" ", "");
             DefaultFileName = DefaultFileName.Replace(":", "");
             DefaultFileName = DefaultFileName.Replace("-", "");

@@ -1497,9 +1497,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             DateTime dteSql;
             // The date is parsed with the current culture. The end-date picker text must be in a
             // format DateTime.Parse accepts.
-            DateTime dte = System.DateTime.Parse(orderDate.ToString()); //指定日期
-            int m = int.Parse(dte.Month.ToString());
-            int y = int.Parse(dte.Year.ToString());
+            DateTime dte = System.DateTime.Parse(orderDate); //指定日期
+            int m = dte.Month;
+            int y = dte.Year;
             int n = m;
             int iDateDiff = 0;
             string strISZero = "0";
@@ -1512,11 +1512,11 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             if (dsResult != null && dsResult.Tables.Count > 0 && dsResult.Tables[0].Rows.Count > 0) //有月结记录
             {
                 dteSql = System.DateTime.Parse(dsResult.Tables[0].Rows[0]["fdtmEnd"].ToString());
-                n = int.Parse(dteSql.Month.ToString());
+                n = dteSql.Month;
                 // These fields are overwritten on every call. btnCheck_Click calls
                 // isSettleAccounts8 last, so that call's values are the ones in effect there.
                 intMaxMonth = n;
-                intYear = int.Parse(dteSql.Year.ToString());
+                intYear = dteSql.Year;
                 // A date before the last closed end date is allowed only if that month's status
                 // row exists with fbitStatus "0". A missing row counts as closed (-1). A status
                 // other than "0" or "1" leaves the result at 0.
@@ -1592,7 +1592,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             DateTime conversionDate = System.DateTime.Parse(dtpEndDate.Text);
             String strDate = conversionDate.ToShortDateString();
 
-            int resultDate = isSettleAccounts(dtpEndDate.Text.ToString());
+            int resultDate = isSettleAccounts(dtpEndDate.Text);
             if (resultDate == -1)
             { System.Windows.Forms.MessageBox.Show("仓库盘点单据日期所在月份已经结账，不能保存单据!"); }
             else
@@ -1602,8 +1602,8 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                     // intYear and intMaxMonth were set as a side effect of isSettleAccounts just
                     // above. They only hold the last closed period when a month-end record
                     // existed.
-                    int intYear1 = int.Parse(intYear.ToString());
-                    int intMonth = int.Parse(intMaxMonth.ToString());
+                    int intYear1 = intYear;
+                    int intMonth = intMaxMonth;
                     // Rolls over to the month after the last closed one. Example: closed 2023-12
                     // gives 2024-01, and closed 2024-03 gives 2024-04.
                     if (intMonth >= 12)
@@ -1616,12 +1616,12 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                         intMonth = intMonth + 1;
                     }
                     String ndteSql = intYear1.ToString() + "-" + intMonth.ToString() + "-" + "01";
-                    DateTime ndte = System.DateTime.Parse(ndteSql.ToString());
+                    DateTime ndte = System.DateTime.Parse(ndteSql);
                     // Going to the first of the next month and subtracting the day number, which
                     // is always 1, gives the last day of the month. Example: 2024-04-01 becomes
                     // 2024-05-01, then 2024-04-30.
                     ndte = ndte.AddMonths(1);
-                    ndte = ndte.AddDays(-System.DateTime.Parse(ndteSql.ToString()).Day);
+                    ndte = ndte.AddDays(-System.DateTime.Parse(ndteSql).Day);
 
                     strDate = ndte.ToShortDateString();
                     if (System.Windows.Forms.MessageBox.Show("【" + intYear1 + "】年【" + intMonth + "】月的仓库盘点单没有结账，该单据默认保存在【" + intYear1 + "】年【" + intMonth + "】月月末（" + strDate + "），\n您是否要保存，请确认(Y/N)", "提示", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
@@ -1663,7 +1663,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 m_XML.DocumentElement.SetAttribute("fdtmCreateDate", dtpDate.Value.ToString());
                 m_XML.DocumentElement.SetAttribute("fdtmDate", dtpEndDate.Value.ToString());
                 m_XML.DocumentElement.SetAttribute("fchrWarehouseID", cboWarehouse.EditValue.ToString());
-                m_XML.DocumentElement.SetAttribute("fchrAduitingID", txtAuditer.Text.ToString());
+                m_XML.DocumentElement.SetAttribute("fchrAduitingID", txtAuditer.Text);
                 for (int i = 0; i <= advBandedGridView1.RowCount - 1; i++)
                 {
                     // Only rows with a product ID are sent, and each becomes a Row element holding
@@ -1906,9 +1906,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             int intRlts = 0;
             DataSet dsResult, dsResult1, dssReult;
             DateTime dteSql;
-            DateTime dte = System.DateTime.Parse(orderDate.ToString()); //指定日期
-            int m = int.Parse(dte.Month.ToString());
-            int y = int.Parse(dte.Year.ToString());
+            DateTime dte = System.DateTime.Parse(orderDate); //指定日期
+            int m = dte.Month;
+            int y = dte.Year;
             int n = m;
             int iDateDiff = 0;
             string strISZero = "0";
@@ -1919,9 +1919,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             if (dsResult != null && dsResult.Tables.Count > 0 && dsResult.Tables[0].Rows.Count > 0) //有月结记录
             {
                 dteSql = System.DateTime.Parse(dsResult.Tables[0].Rows[0]["fdtmEnd"].ToString());
-                n = int.Parse(dteSql.Month.ToString());
+                n = dteSql.Month;
                 intMaxMonth = n;
-                intYear = int.Parse(dteSql.Year.ToString());
+                intYear = dteSql.Year;
                 if (dte < dteSql)  //如果日期小于结束日期 判断当月是否结账
                 {
                     strSql = "<Root Action='isSettleAccounts' strKey='" + "CK" + "' strMonth='" + m + "' strYear='" + y + "' />";
@@ -1989,7 +1989,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             DateTime conversionDate = System.DateTime.Parse(dtpEndDate.Text);
             String strDate = conversionDate.ToShortDateString();
 
-            int resultDate = isSettleAccounts(dtpEndDate.Text.ToString());
+            int resultDate = isSettleAccounts(dtpEndDate.Text);
             // Auditing needs the "WT" check to return exactly 0. A result of 1 blocks the audit,
             // even though Save would accept it after confirmation.
             if (resultDate != 0)
@@ -1999,14 +1999,14 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             }
             else
             {
-                int result8 = isSettleAccounts8(dtpEndDate.Text.ToString());
+                int result8 = isSettleAccounts8(dtpEndDate.Text);
                 // A non-zero "CK" result, either -1 or 1, still lets the audit go ahead after
                 // confirmation. The month after the last "CK" close becomes the order date sent as
                 // strOrderDate.
                 if (result8 != 0)
                 {
-                    int intYear1 = int.Parse(intYear.ToString());
-                    int intMonth = int.Parse(intMaxMonth.ToString());
+                    int intYear1 = intYear;
+                    int intMonth = intMaxMonth;
                     if (intMonth >= 12)
                     {
                         intYear1 = intYear1 + 1;
@@ -2017,9 +2017,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                         intMonth = intMonth + 1;
                     }
                     String ndteSql = intYear1.ToString() + "-" + intMonth.ToString() + "-" + "01";
-                    DateTime ndte = System.DateTime.Parse(ndteSql.ToString());
+                    DateTime ndte = System.DateTime.Parse(ndteSql);
                     ndte = ndte.AddMonths(1);
-                    ndte = ndte.AddDays(-System.DateTime.Parse(ndteSql.ToString()).Day);
+                    ndte = ndte.AddDays(-System.DateTime.Parse(ndteSql).Day);
 
                     strDate = ndte.ToShortDateString();
                     if (System.Windows.Forms.MessageBox.Show("盘点损益将自动会生成一张出库单，【" + intYear1 + "】年【" + intMonth + "】月的出库单没有结账，自动生成的出库单只能保存在【" + intYear1 + "】年【" + intMonth + "】月月末（" + strDate + "），\n您是否要保存，请确认(Y/N)", "提示", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.No)
