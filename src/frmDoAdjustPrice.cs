@@ -314,7 +314,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             int miMonth = miDate.Month;            
             int miYear = miDate.Year;
             int end = miMonth;
-            int conYear = 0;
+            int iDateDiff = 0;
             string strStatus = "0";
             string strData = "";
             int retVal = 0;
@@ -356,15 +356,15 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 {
                     // For a date after the latest closing, the service reports how far apart the
                     // two dates are. A distance of 1 means the next month is simply still open
-                    // (0). Any other value, including a missing row that leaves conYear at 0,
+                    // (0). Any other value, including a missing row that leaves iDateDiff at 0,
                     // gives 1.
                     strData = "<Root Action='getDateDiff' dtmThisDate='" + miDate + "' dtmEndDate='" + temp + "' />";
                     retVal = m_BussDist.Query("300003", ref strData, ref ds);
                     if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                     {
-                        conYear = int.Parse(ds.Tables[0].Rows[0]["intDateFiff"].ToString());
+                        iDateDiff = int.Parse(ds.Tables[0].Rows[0]["intDateFiff"].ToString());
                     }
-                    if (conYear == 1)//下月没有结账
+                    if (iDateDiff == 1)//下月没有结账
                     {
                         returnCur = 0;
                     }
@@ -402,7 +402,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             int miMonth = miDate.Month;
             int miYear = miDate.Year;
             int end = miMonth;
-            int conYear = 0;
+            int iDateDiff = 0;
             string strStatus = "0";
             string strData = "";
             int retVal = 0;
@@ -442,9 +442,9 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                     retVal = m_BussDist.Query("300003", ref strData, ref ds);
                     if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                     {
-                        conYear = int.Parse(ds.Tables[0].Rows[0]["intDateFiff"].ToString());
+                        iDateDiff = int.Parse(ds.Tables[0].Rows[0]["intDateFiff"].ToString());
                     }
-                    if (conYear == 1)//下月没有结账
+                    if (iDateDiff == 1)//下月没有结账
                     {
                         returnCur = 0;
                     }

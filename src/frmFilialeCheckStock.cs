@@ -471,7 +471,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
         private bool WareNoIsOkTest(string strWareNo)
         {
             System.Data.DataRow myDataRow;
-            float AdjustPrice = 0;
+            float Quantity = 0;
             float Price = 0;
             float SalePrice = 0;
             float BalancePrice = 0;
@@ -507,12 +507,12 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                     }
                     m_SourceTable.Rows[intIndex]["flotPrice"] = Math.Round(System.Convert.ToDouble(Price), 2);
                     gridView1.SetFocusedRowCellValue(gridColumn7, Math.Round(System.Convert.ToDouble(Price), 2));
-                    if (gridView1.GetRowCellValue(intIndex, "flotQuantity").ToString() == "") AdjustPrice = 0;
-                    else AdjustPrice = int.Parse(gridView1.GetRowCellValue(intIndex, "flotQuantity").ToString());
+                    if (gridView1.GetRowCellValue(intIndex, "flotQuantity").ToString() == "") Quantity = 0;
+                    else Quantity = int.Parse(gridView1.GetRowCellValue(intIndex, "flotQuantity").ToString());
                     // Amount = factory price × quantity, rounded to two decimals; a price of 12.5
                     // and a quantity of 3 give 37.50. An empty quantity counts as 0, so the amount
                     // is 0.
-                    Amount = Price*AdjustPrice;
+                    Amount = Price*Quantity;
                     m_SourceTable.Rows[intIndex]["flotAmount"] = Math.Round(System.Convert.ToDouble(Amount),2);
                     gridView1.SetFocusedRowCellValue(gridColumn8, Math.Round(System.Convert.ToDouble(Amount), 2));
                     return true;
@@ -1266,7 +1266,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
             float Price = 0;
             float BalancePrice = 0;
             float SalePrice = 0;
-            float AdjustPrice = 0;
+            float Quantity = 0;
             string strTemp = "";
             int IntRowCount = -1;
             Guid guiTempID;
@@ -1295,7 +1295,7 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 gridView1.SetRowCellValue(IntRowCount, "fchrSizeAdd", tab.Rows[i]["fchrSize"].ToString());
                 m_SourceTable.Rows[IntRowCount]["fchrColorType"] = tab.Rows[i]["fchrColor"].ToString();
                 m_SourceTable.Rows[IntRowCount]["fchrSizeAdd"] = tab.Rows[i]["fchrSize"].ToString();
-                AdjustPrice = 0;
+                Quantity = 0;
                 if (tab.Rows[i]["flotQuantity"].ToString() == "")
                 {
                     gridView1.SetRowCellValue(IntRowCount, "flotQuantity", "0");
@@ -1305,13 +1305,13 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 {
                     // Quantity is parsed as float and stored as text; the int column converts it,
                     // so a fractional quantity throws and is caught by the import handler.
-                    AdjustPrice = float.Parse(tab.Rows[i]["flotQuantity"].ToString());
-                    gridView1.SetRowCellValue(IntRowCount, "flotQuantity", AdjustPrice.ToString());
-                    m_SourceTable.Rows[IntRowCount]["flotQuantity"] = AdjustPrice.ToString();
+                    Quantity = float.Parse(tab.Rows[i]["flotQuantity"].ToString());
+                    gridView1.SetRowCellValue(IntRowCount, "flotQuantity", Quantity.ToString());
+                    m_SourceTable.Rows[IntRowCount]["flotQuantity"] = Quantity.ToString();
                 }
                 // BalancePrice is reused to hold the line amount; for a quantity of 4 and a price
                 // of 20 the amount is 80.00.
-                BalancePrice = AdjustPrice * Price;
+                BalancePrice = Quantity * Price;
                 gridView1.SetRowCellValue(IntRowCount, "flotPrice", Math.Round((double)Price, 2));
                 gridView1.SetRowCellValue(IntRowCount, "flotAmount", Math.Round((double)BalancePrice, 2));
                 m_SourceTable.Rows[IntRowCount]["flotPrice"] = Math.Round((double)Price, 2);

@@ -503,7 +503,6 @@ namespace TORRAVIO.OfflineDRP.Interface.AdjustPriceManage
                 if ((this.advBandedGridView1.GetRowCellValue(i, this.colProdcutID1.FieldName) == null) || (this.advBandedGridView1.GetRowCellValue(i, this.colProdcutID1.FieldName).ToString() == ""))
                 {
                     this.advBandedGridView1.DeleteRow(i);
-                    continue;
                 }
             }
         }
